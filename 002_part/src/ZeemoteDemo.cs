@@ -1,0 +1,4 @@
+/// <summary>
+/// Button callbacks take no arguments and return nothing.
+/// </summary>
+public delegate void buttonFunctionDelegate();
