@@ -193,6 +193,23 @@ public class TapjoyManager
 		return false;
 	}
 
+	public bool ShowBannerAd(int posX, int posY)
+	{
+		
+		if(!platformIsAndroid)
+			return false;
+		
+		if(canDisplayAd)
+		{
+			tapjoyConnectObject.Call("setBannerAdPosition", posX, posY);
+			tapjoyConnectObject.Call("showBannerAd");		
+			
+			return true;
+		}
+		
+		return false;
+	}
+
 	public void RemoveBannerAd()
 	{
 		
@@ -287,6 +304,24 @@ public class TapjoyManager
 		}
 		
 		return result;
+	}
+	
+	/// <summary>
+	/// Mask of the request kinds whose answer has arrived, asked kind by kind through
+	/// DidResponseReceived.
+	/// </summary>
+	public int UpdateRequestedResponses()
+	{
+		int responses = 0;
+		int[] requests = { kRequestFeaturedApp, kRequestDisplayAd, kRequestGetPoints, kRequestSpendPoints, kRequestAwardPoints };
+		
+		for(int i = 0; i < requests.Length; i++)
+		{
+			if(DidResponseReceived(requests[i]))
+				responses |= requests[i];
+		}
+		
+		return responses;
 	}
 	
 	public bool DidResponseReceived(int request)
