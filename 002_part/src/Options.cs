@@ -260,7 +260,7 @@ public class Options : MonoBehaviour
             {
                 int volum = Mathf.RoundToInt(posX / peça);
                 VolumeMU = volum;
-                SoundManager.Instance().SetMusicVolume(volum / 10.0f);
+                SoundManager.Instance().SetMusicVolume(volum);
             }
             else if (GenericInput.HitTest(RectSFX))
             {
@@ -273,7 +273,7 @@ public class Options : MonoBehaviour
                 {
                     Fx.volume = volum / 10.0f;
                     Fx.Play();
-                    SoundManager.Instance().SetFXVolume(volum / 10.0f);
+                    SoundManager.Instance().SetFXVolume(volum);
                 }
             }
         }

@@ -32,6 +32,7 @@ namespace UnityEngine
         public static readonly List<string> events = new List<string>();
         public static IList<Drawn> Drawn { get { return drawn; } }
         public static bool QuitRequested { get { return quit; } }
+        public static IDictionary<string, object> Prefs { get { return PlayerPrefs.values; } }
 
         public static void Report(string message) { events.Add(message); }
 

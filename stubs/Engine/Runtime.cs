@@ -151,7 +151,11 @@ namespace UnityEngine
         public static WWW last;
         public readonly string url;
         public readonly WWWForm form;
-        public WWW(string url, WWWForm form) { this.url = url; this.form = form; last = this; }
+        public WWW(string url, WWWForm form)
+        {
+            this.url = url; this.form = form; last = this;
+            Host.Report("form for " + url + " kept, not sent: " + string.Join(", ", form.fields.Select(f => f.Key + "=" + f.Value)));
+        }
         public static string EscapeURL(string s) { return Uri.EscapeDataString(s).Replace("%20", "+"); }
     }
 

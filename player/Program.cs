@@ -1,0 +1,100 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// The player: boots the game as the engine would, reads one command a line from standard input,
+/// runs frames in between and prints what happened. Commands: tap X Y, click NAME, key NAME,
+/// axis NAME VALUE, wait SECONDS, show, prefs, touch/untouch/enter/stay/exit A B, quit.
+/// </summary>
+public static class Program
+{
+	const float Quadro = 1 / 30f;
+	static int relatados;
+
+	public static void Main(string[] args)
+	{
+		Registra();
+		Host.LoadScene(args.Length > 0 ? args[0] : "LoadingMenu");
+		Host.Step(Quadro);
+		Relata();
+		string linha;
+		while (!Host.QuitRequested && (linha = Console.ReadLine()) != null)
+		{
+			Console.Write(Executa(linha));
+			Relata();
+		}
+	}
+
+	/// <summary>Forgets the last run and registers every scene layout.</summary>
+	public static void Registra()
+	{
+		Host.Reset();
+		relatados = 0;
+		Menus.Registra();
+	}
+
+	/// <summary>Runs one command and returns what it shows, if anything.</summary>
+	public static string Executa(string linha)
+	{
+		string[] p = linha.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		if (p.Length == 0) return "";
+		switch (p[0])
+		{
+			case "tap":
+				Host.Tap(Numero(p[1]), Numero(p[2]));
+				Host.Step(Quadro);
+				return "";
+			case "click":
+				string nome = string.Join(" ", p.Skip(1));
+				UIButton botao = Object.FindObjectsOfType(typeof(UIButton)).Cast<UIButton>().FirstOrDefault(b => b.gameObject.active && b.name == nome);
+				if (botao == null) return "no button " + nome + " on screen\n";
+				botao.Click();
+				Host.Step(Quadro);
+				return "";
+			case "key":
+				Host.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), p[1], true));
+				Host.Step(Quadro);
+				return "";
+			case "axis":
+				Host.SetAxis(p[1], Numero(p[2]));
+				return "";
+			case "wait":
+				Host.Run(Numero(p[1]));
+				return "";
+			case "show":
+				return Tela();
+			case "prefs":
+				return string.Concat(Host.Prefs.OrderBy(k => k.Key).Select(k => k.Key + " = " + k.Value + "\n"));
+			case "quit":
+				Application.Quit();
+				return "";
+			default:
+				return "unknown command " + p[0] + "\n";
+		}
+	}
+
+	static float Numero(string s)
+	{
+		return float.Parse(s, CultureInfo.InvariantCulture);
+	}
+
+	/// <summary>The scene's name and what the screen holds.</summary>
+	public static string Tela()
+	{
+		string tela = "scene " + Application.loadedLevelName + "\n";
+		foreach (Drawn d in Host.Drawn) tela += "  " + d + "\n";
+		foreach (UIButton b in Object.FindObjectsOfType(typeof(UIButton)).Cast<UIButton>().Where(b => b.gameObject.active))
+			tela += "  gui button " + b.name + (b is UIStateToggleBtn ? " [" + ((UIStateToggleBtn)b).StateName + "]" : "") + "\n";
+		foreach (SpriteText t in Object.FindObjectsOfType(typeof(SpriteText)).Cast<SpriteText>().Where(t => t.gameObject.active && t.Text != ""))
+			tela += "  text " + t.name + ": \"" + t.Text.Replace("\n", "\\n") + "\"\n";
+		return tela;
+	}
+
+	static void Relata()
+	{
+		for (; relatados < Host.events.Count; relatados++) Console.WriteLine("> " + Host.events[relatados]);
+	}
+}
