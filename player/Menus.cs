@@ -12,7 +12,7 @@ public static class Menus
 		Host.RegisterScene("GalbeLorIntro", GalbeLorIntro);
 		Host.RegisterScene("Intro", Intro);
 		Host.RegisterScene("MenuPrincipal", MenuPrincipal);
-		Host.RegisterScene("Options", () => Script<Options>("Options"));
+		Host.RegisterScene("Options", Options);
 		Host.RegisterScene("Creditos", () => Script<Creditos>("Creditos"));
 		Host.RegisterScene("MapaNiveis", MapaNiveis);
 		Host.RegisterScene("SelectChopper", SelectChopper);
@@ -64,6 +64,13 @@ public static class Menus
 		Botao("Credits", menu.gameObject, menu, "OnPressCredits");
 		Botao("Facebook", menu.gameObject, menu, "OnPressFacebook");
 		Botao("Twitter", menu.gameObject, menu, "OnPressTwitter");
+	}
+
+	static void Options()
+	{
+		// The options frame at a working size, so its close button sits clear of the volume rows.
+		Host.RegisterAsset("Reload/options/frameOptions", new Texture2D(760, 520) { name = "frameOptions" });
+		Script<Options>("Options");
 	}
 
 	static void MapaNiveis()

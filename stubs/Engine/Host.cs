@@ -39,6 +39,7 @@ namespace UnityEngine
         /// <summary>Forgets every object, pending call, saved value, asset, input and report; scene builders stay.</summary>
         public static void Reset()
         {
+            foreach (GameObject go in all.ToArray()) Kill(go, false);
             all.Clear(); pendingDestroy.Clear(); invokes.Clear(); coroutines.Clear(); drawn.Clear(); pendingAwake.Clear();
             events.Clear(); PlayerPrefs.values.Clear(); Resources.assets.Clear();
             Input.touchList = new Touch[0]; Input.mouseHeld = Input.mouseDown = false; Input.keysDown.Clear(); Input.axes.Clear();
