@@ -13,6 +13,10 @@ public static class Program
 {
 	const float Quadro = 1 / 30f;
 	static int relatados;
+	static readonly System.Collections.Generic.Dictionary<string, string> Contatos = new System.Collections.Generic.Dictionary<string, string>
+	{
+		{ "touch", "OnCollisionEnter" }, { "untouch", "OnCollisionExit" }, { "enter", "OnTriggerEnter" }, { "stay", "OnTriggerStay" }, { "exit", "OnTriggerExit" }
+	};
 
 	public static void Main(string[] args)
 	{
@@ -34,6 +38,7 @@ public static class Program
 		Host.Reset();
 		relatados = 0;
 		Menus.Registra();
+		Niveis.Registra();
 	}
 
 	/// <summary>Runs one command and returns what it shows, if anything.</summary>
@@ -68,6 +73,16 @@ public static class Program
 				return Tela();
 			case "prefs":
 				return string.Concat(Host.Prefs.OrderBy(k => k.Key).Select(k => k.Key + " = " + k.Value + "\n"));
+			case "touch":
+			case "untouch":
+			case "enter":
+			case "stay":
+			case "exit":
+				GameObject a = GameObject.Find(p[1]), b = GameObject.Find(p[2]);
+				if (a == null || b == null) return "no object " + (a == null ? p[1] : p[2]) + "\n";
+				Host.Contact(Contatos[p[0]], a, b);
+				Host.Step(Quadro);
+				return "";
 			case "quit":
 				Application.Quit();
 				return "";
@@ -90,6 +105,23 @@ public static class Program
 			tela += "  gui button " + b.name + (b is UIStateToggleBtn ? " [" + ((UIStateToggleBtn)b).StateName + "]" : "") + "\n";
 		foreach (SpriteText t in Object.FindObjectsOfType(typeof(SpriteText)).Cast<SpriteText>().Where(t => t.gameObject.active && t.Text != ""))
 			tela += "  text " + t.name + ": \"" + t.Text.Replace("\n", "\\n") + "\"\n";
+		if (GamePlay.Instance()) tela += Nivel();
+		return tela;
+	}
+
+	/// <summary>In a level: the helicopter, its gauges, the time left, the HUD arrow and the missions with who is left in them.</summary>
+	static string Nivel()
+	{
+		string tela = "";
+		foreach (Helifly heli in Object.FindObjectsOfType(typeof(Helifly)))
+			tela += string.Format(CultureInfo.InvariantCulture, "  helicopter {0} at {1} altitude {2:0.0}{3}\n", heli.name, heli.transform.position, heli.altitude, RescueMainSave.pousado ? " landed" : "");
+		tela += "  fuel " + RescueMainSave.Gasolina + "% hull " + RescueMainSave.Estrutura + "% water " + RescueMainSave.aguaq + "/" + RescueMainSave.aguamax
+			+ " passengers " + RescueMainSave.passageirosatual + "/" + RescueMainSave.passageirosmax + " rescued " + RescueMainSave.resgatesatual
+			+ " time left " + GamePlay.Instance().FmtTime(AutoMission.TempoParaAcabarLevel - RescueMainSave.timeatual) + (Time.timeScale == 0 ? " (paused)" : "") + "\n";
+		GameObject seta = GamePlay.Instance().hudInGame.seta;
+		if (seta.active) tela += string.Format(CultureInfo.InvariantCulture, "  arrow shown at {0:0} degrees\n", seta.transform.eulerAngles.z);
+		foreach (MissionInfo m in Object.FindObjectsOfType(typeof(MissionInfo)))
+			tela += "  mission " + m.name + " at " + m.transform.position + ":" + string.Concat(m.vitimas.Where(v => v).Select(v => " " + v.name)) + "\n";
 		return tela;
 	}
 

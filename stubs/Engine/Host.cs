@@ -109,6 +109,7 @@ namespace UnityEngine
                 Time.deltaTime = Time.fixedDeltaTime;
                 Broadcast("FixedUpdate");
                 foreach (Rigidbody body in Live<Rigidbody>()) body.Step(Time.fixedDeltaTime);
+                DestroyDue();
             }
             Time.deltaTime = dt;
             Broadcast("Update");
@@ -127,15 +128,21 @@ namespace UnityEngine
             drawn.Clear();
             GUI.offset = new Vector2(0, 0);
             Broadcast("OnGUI");
+            DestroyDue();
+            Input.touchList = new Touch[0];
+            Input.mouseHeld = Input.mouseDown = false;
+            Input.keysDown.Clear();
+            if (nextScene != null) LoadScene(nextScene);
+        }
+
+        /// <summary>Destroys what is due at the end of a frame, or of a fixed step.</summary>
+        static void DestroyDue()
+        {
             foreach (Object o in pendingDestroy.Where(o => o.destroyAt <= Time.time).ToList())
             {
                 pendingDestroy.Remove(o);
                 if (o is GameObject) Kill((GameObject)o, true); else if (o is Component) KillComponent((Component)o, true);
             }
-            Input.touchList = new Touch[0];
-            Input.mouseHeld = Input.mouseDown = false;
-            Input.keysDown.Clear();
-            if (nextScene != null) LoadScene(nextScene);
         }
 
         /// <summary>Delivers a contact, which no physics computes here: Enter, Exit or Stay of a collision or trigger.</summary>
