@@ -37,6 +37,7 @@ public static class Niveis
 		Camera cameraHeli = Camera("cameraHelicoptero");
 		cameraHeli.transform.parent = rig.transform;
 		cameraHeli.transform.localPosition = new Vector3(-60, 80, 0);
+		cameraHeli.transform.rotation = Quaternion.LookRotation(new Vector3(60, -80, 0));
 		cameraHeli.gameObject.AddComponent<LookAtCamera>().target = rig.transform;
 		Host.MarkMainCamera(cameraHeli);
 

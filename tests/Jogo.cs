@@ -52,6 +52,26 @@ public static class Jogo
 		return Object.FindObjectsOfType(typeof(SpriteText)).Cast<SpriteText>().First(t => t.name == nome).Text;
 	}
 
+	public static T Um<T>() where T : Component
+	{
+		return (T)Object.FindObjectsOfType(typeof(T)).FirstOrDefault();
+	}
+
+	/// <summary>Opens a level with the map's choice of scene and a fixed random seed.</summary>
+	public static Helifly Voa(string cena)
+	{
+		Random.seed = 7;
+		Abre(cena);
+		RescueMainSave.nomeDacena = cena;
+		Faz("wait 0.1");
+		return Um<Helifly>();
+	}
+
+	public static bool Mensagem(string texto)
+	{
+		return Object.FindObjectsOfType(typeof(SpriteText)).Cast<SpriteText>().Any(t => t.name.StartsWith("MSG_") && t.Text == texto);
+	}
+
 	public static bool Ativo(string nome)
 	{
 		return GameObject.Find(nome) != null;
