@@ -156,7 +156,8 @@ public static class Niveis
 		heli.AddComponent<Rigidbody>().drag = 3;
 		heli.AddComponent<Collider>().size = new Vector3(6, 3, 10);
 		Helifly voo = Script<Helifly>(heli);
-		voo.velo = 30;
+		voo.velo = 1.5f;
+		voo.Maxvelo = 20;
 		voo.estrutura = 100;
 		voo.rotor = Objeto("rotor", heli).transform;
 		voo.rotor2 = Objeto("rotor2", heli).transform;

@@ -21,7 +21,7 @@ public class NiveisTests
 	public void ATapOnTheGroundOrTheArrowKeysSetTheDestinationAndTheHelicopterFliesThere()
 	{
 		Helifly heli = Voa("nivel1");
-		Faz("click flyLand", "wait 3", "tap 512 600");
+		Faz("click flyLand", "wait 3", "tap 512 700");
 		Vector3 destino = GameObject.Find("moveto").transform.position;
 		Assert.InRange(destino.y, 30, 32);
 		float antes = Vector3.Distance(heli.transform.position, destino);
