@@ -152,6 +152,13 @@ namespace UnityEngine
             Deliver(a, message, trigger ? (object)ColliderOf(b) : new Collision { gameObject = b });
             Deliver(b, message, trigger ? (object)ColliderOf(a) : new Collision { gameObject = a });
         }
+        /// <summary>A joint that breaks: its object hears OnJointBreak with the break force, and the joint goes.</summary>
+        public static void BreakJoint(Joint joint)
+        {
+            Deliver(joint.gameObject, "OnJointBreak", joint.breakForce);
+            Object.Destroy(joint);
+        }
+
         static void Deliver(GameObject target, string message, object arg)
         {
             if (target && target._active)
