@@ -150,7 +150,7 @@ public static class Niveis
 	}
 
 	/// <summary>The helicopter prefab: flight, rotors, shadow, icon, sounds, particles, wreck, and its hook.</summary>
-	static GameObject Helicoptero()
+	internal static GameObject Helicoptero()
 	{
 		GameObject heli = Host.Prefab(Objeto("Helicoptero"));
 		heli.AddComponent<Rigidbody>().drag = 3;
@@ -180,7 +180,7 @@ public static class Niveis
 	}
 
 	/// <summary>A rescue mission with two victims; a prefab for AutoMission, or placed in the scene.</summary>
-	static GameObject Resgate(string nome, bool prefab)
+	internal static GameObject Resgate(string nome, bool prefab)
 	{
 		GameObject go = Objeto(nome);
 		if (prefab) Host.Prefab(go);

@@ -39,6 +39,7 @@ public static class Program
 		relatados = 0;
 		Menus.Registra();
 		Niveis.Registra();
+		Antigas.Registra();
 	}
 
 	/// <summary>Runs one command and returns what it shows, if anything.</summary>
