@@ -10,7 +10,6 @@ public class UIButton : MonoBehaviour
     public MonoBehaviour scriptWithMethodToInvoke;
     public string methodToInvoke;
     public float width = 10;
-    public float height = 10;
 
     public virtual void Click()
     {

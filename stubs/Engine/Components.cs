@@ -83,9 +83,8 @@ namespace UnityEngine
     {
         public Vector3 velocity;
         public float drag;
-        public float mass = 1;
         public bool useGravity = true;
-        public void AddForce(Vector3 force) { velocity = velocity + force * (Time.fixedDeltaTime / mass); }
+        public void AddForce(Vector3 force) { velocity = velocity + force * Time.fixedDeltaTime; }
         public void AddRelativeForce(Vector3 force) { AddForce(transform.rotation * force); }
         internal void Step(float dt)
         {
@@ -98,7 +97,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled = true;
-        public bool isTrigger;
         public Vector3 size = Vector3.one;
     }
 
@@ -138,11 +136,6 @@ namespace UnityEngine
                 }
             }
             return found;
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance)
-        {
-            return Raycast(new Ray(origin, direction), out hitInfo, distance);
         }
 
         /// <summary>Slab test; a ray that starts inside the box does not hit it.</summary>

@@ -204,7 +204,7 @@ namespace UnityEngine
         }
 
         /// <summary>Calls a method by name, whatever its access, with the argument if it takes one; a script's exception is logged.</summary>
-        internal static object Send(Component c, string name, object arg, bool unused = false)
+        internal static object Send(Component c, string name, object arg)
         {
             MethodInfo m = MethodOf(c.GetType(), name);
             if (m == null) return null;

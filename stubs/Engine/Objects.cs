@@ -74,7 +74,7 @@ namespace UnityEngine
             {
                 if (_active == value) return;
                 _active = value;
-                if (!value) foreach (Component c in components.ToArray()) Host.Send(c, "OnDisable", null, false);
+                if (!value) foreach (Component c in components.ToArray()) Host.Send(c, "OnDisable", null);
             }
         }
 
@@ -127,9 +127,8 @@ namespace UnityEngine
         /// <summary>Calls the method of that name, whatever its access, on every behaviour here.</summary>
         public void SendMessage(string methodName, object value)
         {
-            foreach (Component c in components.ToArray()) Host.Send(c, methodName, value, true);
+            foreach (Component c in components.ToArray()) Host.Send(c, methodName, value);
         }
-        public void SendMessage(string methodName) { SendMessage(methodName, null); }
     }
 
     public class Component : Object
@@ -146,7 +145,6 @@ namespace UnityEngine
         public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
         public Component GetComponent(string type) { return gameObject.GetComponent(type); }
         public Component[] GetComponentsInChildren(Type type) { return gameObject.GetComponentsInChildren(type); }
-        public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
         internal virtual Component Copy() { return (Component)MemberwiseClone(); }
     }
 

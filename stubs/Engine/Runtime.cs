@@ -15,8 +15,8 @@ namespace UnityEngine
         public static float timeScale = 1;
     }
 
-    public enum RuntimePlatform { OSXEditor, WindowsEditor, WindowsPlayer, LinuxPlayer, IPhonePlayer, Android }
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum RuntimePlatform { LinuxPlayer, IPhonePlayer, Android }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
     public static class Application
     {
@@ -35,7 +35,7 @@ namespace UnityEngine
         public static int height = 768;
     }
 
-    public enum KeyCode { None, Escape, Return, Space, UpArrow, DownArrow, LeftArrow, RightArrow }
+    public enum KeyCode { None, Escape }
 
     public struct Touch
     {
@@ -91,7 +91,7 @@ namespace UnityEngine
         public static void LogWarning(object message) { Host.Report("warning " + message); }
     }
 
-    public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+    public enum ScaleMode { StretchToFill }
 
     /// <summary>What a GUI call drew in the current frame: a texture, label or button.</summary>
     public class Drawn
@@ -159,7 +159,7 @@ namespace UnityEngine
         public static string EscapeURL(string s) { return Uri.EscapeDataString(s).Replace("%20", "+"); }
     }
 
-    public enum iPhoneMovieControlMode { Full, Minimal, CancelOnTouch, Hidden }
+    public enum iPhoneMovieControlMode { CancelOnTouch }
     public static class iPhoneUtils
     {
         public static void PlayMovie(string path, Color bgColor, iPhoneMovieControlMode controlMode) { Host.Report("movie " + path); }
