@@ -30,6 +30,14 @@ public class NiveisTests
 
 		Faz("axis Vertical 1", "wait 0.1", "axis Vertical 0");
 		Assert.Equal(heli.transform.position.x + 50, GameObject.Find("moveto").transform.position.x, 0);
+
+		Faz("click hover");
+		Assert.True(RescueMainSave.hoover);
+		GameObject.Find("moveto").transform.position = new Vector3(900, 50, 0);
+		Faz("wait 0.5");
+		Assert.InRange(heli.rigidbody.velocity.x, 0, 10);
+		Faz("click hover");
+		Assert.False(RescueMainSave.hoover);
 	}
 
 	[Fact]
