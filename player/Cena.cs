@@ -23,9 +23,9 @@ public static class Cena
 		return script;
 	}
 
-	public static T Script<T>(string nome, GameObject pai = null) where T : Component
+	public static T Script<T>(string nome) where T : Component
 	{
-		return Script<T>(Objeto(nome, pai));
+		return Script<T>(Objeto(nome));
 	}
 
 	/// <summary>A GUI-kit button that calls metodo on script when clicked.</summary>

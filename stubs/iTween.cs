@@ -1,6 +1,7 @@
 // Stand-in for the tween helper: MoveTo moves an object's x to a value over a time, linearly,
 // then sends oncomplete to the oncompletetarget object; Stop ends the object's tweens.
 using System.Collections;
+using System.Linq;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
@@ -23,8 +24,7 @@ public class iTween : MonoBehaviour
 
     public static void Stop(GameObject target)
     {
-        foreach (Component c in target.GetComponentsInChildren(typeof(iTween), true))
-            if (c.gameObject == target) Destroy(c);
+        foreach (iTween tween in target.components.OfType<iTween>().ToList()) Destroy(tween);
     }
 
     void Update()

@@ -103,9 +103,7 @@ namespace UnityEngine
     public class Collision
     {
         public GameObject gameObject { get; internal set; }
-        public Transform transform { get { return gameObject.transform; } }
         public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
-        public Collider collider { get { return gameObject.GetComponent<Collider>(); } }
     }
 
     public class Joint : Component
@@ -132,7 +130,7 @@ namespace UnityEngine
                 {
                     best = t;
                     found = true;
-                    hitInfo = new RaycastHit { point = ray.origin + ray.direction * t, distance = t, collider = c };
+                    hitInfo = new RaycastHit { point = ray.origin + ray.direction * t, collider = c };
                 }
             }
             return found;

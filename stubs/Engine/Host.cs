@@ -40,7 +40,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (GameObject go in all.ToArray()) Kill(go, false);
-            all.Clear(); pendingDestroy.Clear(); invokes.Clear(); coroutines.Clear(); drawn.Clear(); pendingAwake.Clear();
+            pendingDestroy.Clear(); invokes.Clear(); coroutines.Clear(); drawn.Clear(); pendingAwake.Clear();
             events.Clear(); PlayerPrefs.values.Clear(); Resources.assets.Clear();
             Input.touchList = new Touch[0]; Input.mouseHeld = Input.mouseDown = false; Input.keysDown.Clear(); Input.axes.Clear();
             Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1; fixedAccumulator = 0;
