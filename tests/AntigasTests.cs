@@ -41,17 +41,16 @@ public class AntigasTests
 	}
 
 	[Fact]
-	public void OldMenuOpensItsLinksAndAPressedButtonShowsLoading()
+	public void OldMenuPressHidesTheButtonsShowsLoadingAndKeepsTheLinks()
 	{
 		Abre("botaoMenuGeral");
+		Toca("options");
+		Faz("wait 0.05");
+		Assert.Equal(new[] { "fadebranco", "ImagemFacebook", "ImagensTwiter", "logo", "loading" }, Host.Drawn.Where(d => d.kind == "texture").Select(d => d.name));
 		Toca("ImagemFacebook");
 		Toca("ImagensTwiter");
 		Assert.True(Houve("open http://www.facebook.com/pages/Example-Games/"));
 		Assert.True(Houve("open http://twitter.com/examplegames"));
-		Toca("options");
-		Faz("wait 0.05");
-		Assert.True(Desenhou("optionsApertado"));
-		Assert.True(Desenhou("loading"));
 	}
 
 	[Fact]

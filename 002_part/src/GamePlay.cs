@@ -596,11 +596,9 @@ public class GamePlay : GameScene
             RescueMainSave.resgatetotalCena10 = RescueMainSave.resgatesatual;
             if (RescueMainSave.resgatesatual >= 18)
             {
-                // From this level on, the unlock test is reversed and only keeps the stored level
-                // the same.
-                if (RescueMainSave.nivel >= 10)
+                if (RescueMainSave.nivel <= 10)
                 {
-                    RescueMainSave.nivel = 10;
+                    RescueMainSave.nivel = 11;
                     PlayerPrefs.SetInt("nivel", RescueMainSave.nivel);
                 }
                 if (RescueMainSave.resgatetotalCena10 > PlayerPrefs.GetInt("RescueMainSave.resgatetotalCena10"))
@@ -615,9 +613,9 @@ public class GamePlay : GameScene
             RescueMainSave.resgatetotalCena11 = RescueMainSave.resgatesatual;
             if (RescueMainSave.resgatesatual >= 16)
             {
-                if (RescueMainSave.nivel >= 11)
+                if (RescueMainSave.nivel <= 11)
                 {
-                    RescueMainSave.nivel = 11;
+                    RescueMainSave.nivel = 12;
                     PlayerPrefs.SetInt("nivel", RescueMainSave.nivel);
                 }
                 if (RescueMainSave.resgatetotalCena11 > PlayerPrefs.GetInt("RescueMainSave.resgatetotalCena11"))
@@ -632,9 +630,9 @@ public class GamePlay : GameScene
             RescueMainSave.resgatetotalCena12 = RescueMainSave.resgatesatual;
             if (RescueMainSave.resgatesatual >= 18)
             {
-                if (RescueMainSave.nivel >= 12)
+                if (RescueMainSave.nivel <= 12)
                 {
-                    RescueMainSave.nivel = 12;
+                    RescueMainSave.nivel = 13;
                     PlayerPrefs.SetInt("nivel", RescueMainSave.nivel);
                 }
                 if (RescueMainSave.resgatetotalCena12 > PlayerPrefs.GetInt("RescueMainSave.resgatetotalCena12"))

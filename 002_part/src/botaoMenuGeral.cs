@@ -62,20 +62,20 @@ public class botaoMenuGeral : GameScene {
 		Texture temp = playPrec ? playApertado : play;
 		// Buttons are right-aligned with a margin of espaco pixels and stacked upward using scaled
 		// offsets of 210, 135 and 60.
-		if (GenericHud.Button(GenericHud.DrawTexture(Screen.width - espaco, Screen.height - 210f*GenericHud.scale, 221, 55, temp, true, GenericAlign.MIDDLE_RIGHT), "JOGAR") && !loading) {
+		if (!loading && GenericHud.Button(GenericHud.DrawTexture(Screen.width - espaco, Screen.height - 210f*GenericHud.scale, 221, 55, temp, true, GenericAlign.MIDDLE_RIGHT), "JOGAR")) {
 			playPrec = true;
 			loading = true;
 		}
 		
 		temp = optionsPrec ? optionsApertado : options;
-		if (GenericHud.Button(GenericHud.DrawTexture(Screen.width - espaco, Screen.height - 135f*GenericHud.scale, 358, 55, temp, true, GenericAlign.MIDDLE_RIGHT), "OPTIONS") && !loading) {
+		if (!loading && GenericHud.Button(GenericHud.DrawTexture(Screen.width - espaco, Screen.height - 135f*GenericHud.scale, 358, 55, temp, true, GenericAlign.MIDDLE_RIGHT), "OPTIONS")) {
 			optionsPrec = true;
 			loading = true;
 		}
                             
         temp = creditsPrec ? creditsApertado : credits;
 		// Screen.height/1 is integer division by one, so it equals Screen.height.
-		if (GenericHud.Button(GenericHud.DrawTexture(Screen.width - espaco, Screen.height/1 - 60f*GenericHud.scale, 327, 55, temp, true, GenericAlign.MIDDLE_RIGHT), "CREDITOS") && !loading) {			
+		if (!loading && GenericHud.Button(GenericHud.DrawTexture(Screen.width - espaco, Screen.height/1 - 60f*GenericHud.scale, 327, 55, temp, true, GenericAlign.MIDDLE_RIGHT), "CREDITOS")) {			
 			creditsPrec = true;
 			loading = true;		
 		}
