@@ -50,7 +50,8 @@ public static class Menus
 		Script<StageControl>("StageControl");
 		Script<SaveLoading>("SaveLoading");
 		Script<SoundManager>("SoundManager").listaDeSons = Sons("open", "menu", "gameplay1", "gameplay2", "gameplay3", "gameplay4", "explosion");
-		Script<MusicEterna>("MusicEterna");
+		// A blank track of three minutes, which MusicEterna starts again when it ends.
+		Script<MusicEterna>("MusicEterna").Musica.clip = new AudioClip("Musica", 180);
 		Script<ClickManager>("ClickManager");
 		Script<movimentarCamera>(Camera("Camera").gameObject);
 	}

@@ -78,7 +78,7 @@ public static class Niveis
 
 		ClicktoMission clique = Objeto("ClicktoMission").AddComponent<ClicktoMission>();
 		clique.cam = vistaSuperior;
-		Script<Music>("Music");
+		Script<Music>("Music").Musica.clip = new AudioClip("Musica", 180);
 		Cenario();
 
 		if (tutorial)

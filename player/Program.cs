@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Object = UnityEngine.Object;
@@ -18,18 +19,44 @@ public static class Program
 		{ "touch", "OnCollisionEnter" }, { "untouch", "OnCollisionExit" }, { "enter", "OnTriggerEnter" }, { "stay", "OnTriggerStay" }, { "exit", "OnTriggerExit" }
 	};
 
+	/// <summary>The saved data, kept in the working directory between runs as the phone keeps it.</summary>
+	public const string Guardados = "playerprefs.txt";
+
 	public static void Main(string[] args)
 	{
 		Registra();
-		Host.LoadScene(args.Length > 0 ? args[0] : "LoadingMenu");
-		Host.Step(Quadro);
+		LeGuardados();
+		Abre(args.Length > 0 ? args[0] : "LoadingMenu");
 		Relata();
 		string linha;
-		while (!Host.QuitRequested && (linha = Console.ReadLine()) != null)
+		try
 		{
-			Console.Write(Executa(linha));
-			Relata();
+			while (!Host.QuitRequested && (linha = Console.ReadLine()) != null)
+			{
+				Console.Write(Executa(linha));
+				Relata();
+			}
 		}
+		finally
+		{
+			File.WriteAllLines(Guardados, Host.Prefs.Select(k => k.Key + "\t" + (k.Value is int ? "int" : "float") + "\t" + Convert.ToString(k.Value, CultureInfo.InvariantCulture)));
+		}
+	}
+
+	/// <summary>Opens the first scene; a level or the tutorial plays under its own name, as the map chooses it before loading one.</summary>
+	public static void Abre(string cena)
+	{
+		if (cena == "TUTORIAL" || cena.StartsWith("nivel")) RescueMainSave.nomeDacena = cena;
+		Host.LoadScene(cena);
+		Host.Step(Quadro);
+	}
+
+	static void LeGuardados()
+	{
+		if (!File.Exists(Guardados)) return;
+		foreach (string[] campo in File.ReadAllLines(Guardados).Select(l => l.Split('\t')).Where(c => c.Length == 3))
+			if (campo[1] == "int") PlayerPrefs.SetInt(campo[0], int.Parse(campo[2], CultureInfo.InvariantCulture));
+			else PlayerPrefs.SetFloat(campo[0], Numero(campo[2]));
 	}
 
 	/// <summary>Forgets the last run and registers every scene layout.</summary>
@@ -61,7 +88,9 @@ public static class Program
 				Host.Step(Quadro);
 				return "";
 			case "key":
-				Host.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), p[1], true));
+				KeyCode tecla;
+				if (p.Length < 2 || !Enum.TryParse(p[1], true, out tecla) || !Enum.IsDefined(typeof(KeyCode), tecla)) return "no key " + string.Join(" ", p.Skip(1)) + "\n";
+				Host.PressKey(tecla);
 				Host.Step(Quadro);
 				return "";
 			case "axis":

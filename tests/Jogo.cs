@@ -13,8 +13,7 @@ public static class Jogo
 	{
 		Program.Registra();
 		Limpa();
-		Host.LoadScene(cena);
-		Host.Step(1 / 30f);
+		Program.Abre(cena);
 	}
 
 	/// <summary>The saved game as on a first run; these statics outlive a scene, as in the game.</summary>
@@ -57,12 +56,11 @@ public static class Jogo
 		return (T)Object.FindObjectsOfType(typeof(T)).FirstOrDefault();
 	}
 
-	/// <summary>Opens a level with the map's choice of scene and a fixed random seed.</summary>
+	/// <summary>Opens a level, as the player starts one, with a fixed random seed.</summary>
 	public static Helifly Voa(string cena)
 	{
 		Random.seed = 7;
 		Abre(cena);
-		RescueMainSave.nomeDacena = cena;
 		Faz("wait 0.1");
 		return Um<Helifly>();
 	}

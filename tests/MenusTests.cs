@@ -79,13 +79,14 @@ public class MenusTests
 		Faz("tap 471 334");
 		Assert.Equal(3f, RescueMainSave.volumemus);
 		Assert.Equal(0.3f, GameObject.Find("SOUND MANAGER").GetComponent<AudioSource>().volume, 3);
-		Faz("tap 683 239");
-		Assert.Equal(7f, RescueMainSave.volumefx);
+		Faz("tap 683 239", "wait 1.1", "tap 471 239");
+		Assert.True(Houve("sound Fx at volume 0.7"));
+		Assert.True(Houve("sound Fx at volume 0.3"));
 
 		Faz("tap 100 100", "wait 0.1");
 		Assert.Equal(1, PlayerPrefs.GetInt("dificult"));
 		Assert.Equal(3f, PlayerPrefs.GetFloat("volumemus"));
-		Assert.Equal(7f, PlayerPrefs.GetFloat("volumefx"));
+		Assert.Equal(3f, PlayerPrefs.GetFloat("volumefx"));
 		Assert.Equal("MenuPrincipal", Application.loadedLevelName);
 	}
 

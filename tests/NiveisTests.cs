@@ -123,13 +123,16 @@ public class NiveisTests
 		Helifly heli = Voa("nivel1");
 		heli.rigidbody.velocity = new Vector3(5, 0, 0);
 		Faz("touch Helicoptero(Clone) terreno");
-		Assert.True(heli.estrutura < 100);
+		Assert.Equal(90, heli.estrutura, 3);
 		Assert.True(RescueMainSave.colisao);
 
 		RescueMainSave.dificult = 1;
-		Faz("touch Helicoptero(Clone) agua");
-		Assert.True(heli.rigidbody.velocity.y > 20);
+		heli.rigidbody.velocity = new Vector3(3, 0, 0);
+		Faz("touch Helicoptero(Clone) agua", "wait 0.2");
 		Assert.NotNull(Um<Helifly>());
+		Assert.Equal(84, heli.estrutura, 3);
+		Assert.True(heli.altitude > 4);
+		Assert.False(RescueMainSave.pousado);
 
 		RescueMainSave.dificult = 2;
 		Faz("touch Helicoptero(Clone) agua");

@@ -1,6 +1,6 @@
 // Stand-in for the game engine's built-in components and assets. They keep the values set on them;
-// a rigid body moves by its velocity each fixed step, and rays hit colliders as boxes. No renderer,
-// no audio output, no physics solver.
+// a rigid body takes its forces and moves by its velocity each fixed step, a sound ends with its
+// clip, and rays hit colliders as boxes. No renderer, no audio output, no physics solver.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,9 +27,11 @@ namespace UnityEngine
     }
     public class GUISkin : Object { }
     public class GUIStyle { }
+    /// <summary>A blank clip: a name and a length in seconds, one unless the host gives another.</summary>
     public class AudioClip : Object
     {
-        public AudioClip(string name) { this.name = name; }
+        public float length { get; private set; }
+        public AudioClip(string name, float length = 1) { this.name = name; this.length = length; }
     }
 
     public class Renderer : Component
@@ -46,13 +48,17 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1;
         public bool loop;
-        public bool isPlaying { get; private set; }
+        bool playing;
+        float endsAt;
+        /// <summary>From Play until Stop, or until the clip has played when it doesn't loop; audio runs on real time.</summary>
+        public bool isPlaying { get { return playing && (loop || Host.realTime < endsAt); } }
         public void Play()
         {
-            isPlaying = true;
+            playing = true;
+            endsAt = Host.realTime + (clip != null ? clip.length : 0);
             Host.Report("sound " + (clip != null ? clip.name : name) + " at volume " + volume.ToString("0.##"));
         }
-        public void Stop() { isPlaying = false; }
+        public void Stop() { playing = false; }
     }
 
     public class AnimationState { public float speed = 1; }
@@ -84,11 +90,14 @@ namespace UnityEngine
         public Vector3 velocity;
         public float drag;
         public bool useGravity = true;
-        public void AddForce(Vector3 force) { velocity = velocity + force * Time.fixedDeltaTime; }
+        Vector3 force;
+        /// <summary>Forces collect and change the velocity at the next fixed step, as the engine's do.</summary>
+        public void AddForce(Vector3 force) { this.force = this.force + force; }
         public void AddRelativeForce(Vector3 force) { AddForce(transform.rotation * force); }
         internal void Step(float dt)
         {
-            velocity = velocity * Math.Max(0, 1 - drag * dt);
+            velocity = (velocity + force * dt) * Math.Max(0, 1 - drag * dt);
+            force = Vector3.zero;
             transform.position = transform.position + velocity * dt;
         }
     }

@@ -23,6 +23,7 @@ namespace UnityEngine
         static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
         static readonly Dictionary<Tuple<Type, string>, MethodInfo> methods = new Dictionary<Tuple<Type, string>, MethodInfo>();
         internal static string nextScene;
+        internal static float realTime;
         internal static bool quit;
         static bool building;
         static float fixedAccumulator;
@@ -43,7 +44,7 @@ namespace UnityEngine
             pendingDestroy.Clear(); invokes.Clear(); coroutines.Clear(); drawn.Clear(); pendingAwake.Clear();
             events.Clear(); PlayerPrefs.values.Clear(); Resources.assets.Clear();
             Input.touchList = new Touch[0]; Input.mouseHeld = Input.mouseDown = false; Input.keysDown.Clear(); Input.axes.Clear();
-            Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1; fixedAccumulator = 0;
+            Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1; fixedAccumulator = 0; realTime = 0;
             Screen.width = 1024; Screen.height = 768;
             Application.platform = RuntimePlatform.LinuxPlayer;
             Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
@@ -71,12 +72,16 @@ namespace UnityEngine
 
         public static void PressKey(KeyCode key) { Input.keysDown.Add(key); }
 
-        /// <summary>Loads a scene now, as the end of a frame would.</summary>
+        /// <summary>Loads a scene now, as the end of a frame would: the objects not kept hear OnDisable and OnDestroy and go, with what was drawn.</summary>
         public static void LoadScene(string name)
         {
             nextScene = null;
             foreach (GameObject go in all.ToArray())
-                if (!go.keep && !(go.prefab && Resources.assets.ContainsValue(go))) Kill(go, false);
+            {
+                GameObject root = go.transform.root.gameObject;
+                if (!root.keep && !(root.prefab && Resources.assets.ContainsValue(root))) Kill(go, !root.prefab);
+            }
+            drawn.Clear();
             Application.loadedLevelName = name;
             Report("scene " + name);
             Action builder;
@@ -98,6 +103,7 @@ namespace UnityEngine
         public static void Step(float realDelta)
         {
             frame++;
+            realTime += realDelta;
             float dt = realDelta * Time.timeScale;
             Time.time += dt;
             Time.deltaTime = dt;
