@@ -22,30 +22,34 @@ public static class Antigas
 
 	static void Optionsez()
 	{
+		// Rows before the GUI camera: difficulty on top, the LEDs of music and effects, the controls,
+		// menu and reset at the bottom; the lit LEDs stand behind their buttons, the reset dialog in front.
+		CameraGui = Camera("CameraGUI", 0, 0, -10);
 		optionsez opcoes = Script<optionsez>("optionsez");
-		opcoes.Sdireita = Objeto("Sdireita");
+		opcoes.Sdireita = Objeto("Sdireita", null, 3, 3.5f);
 		opcoes.direita = Botao("direita", opcoes.Sdireita, opcoes, "goDireita");
-		opcoes.Sesquerda = Objeto("Sesquerda");
+		opcoes.Sesquerda = Objeto("Sesquerda", null, -3, 3.5f);
 		opcoes.esquerda = Botao("esquerda", opcoes.Sesquerda, opcoes, "goEsquerda");
-		opcoes.dificuldade = Botao("dificuldade", null, null, null);
-		opcoes.easy = Botao("easy", null, null, null).gameObject;
-		opcoes.normal = Botao("normal", null, null, null).gameObject;
-		opcoes.hard = Botao("hard", null, null, null).gameObject;
-		Botao("menu", null, opcoes, "goMenu");
-		Botao("resetar", null, opcoes, "Reset");
-		opcoes.reset = Objeto("reset");
-		opcoes.Yes = Botao("Sim", opcoes.reset, opcoes, "Sim");
-		opcoes.No = Botao("Nao", opcoes.reset, opcoes, "Nao");
-		opcoes.Controles = Objeto("Controles");
+		opcoes.dificuldade = Botao("dificuldade", null, null, null, 0, 4.5f);
+		opcoes.easy = Botao("easy", null, null, null, 0, 3.5f).gameObject;
+		opcoes.normal = Botao("normal", null, null, null, 0, 3.5f).gameObject;
+		opcoes.hard = Botao("hard", null, null, null, 0, 3.5f).gameObject;
+		Botao("menu", null, opcoes, "goMenu", -6, -4.5f);
+		Botao("resetar", null, opcoes, "Reset", 6, -4.5f);
+		opcoes.reset = Objeto("reset", null, 0, 0, -2);
+		opcoes.Yes = Botao("Sim", opcoes.reset, opcoes, "Sim", -1.5f, 0);
+		opcoes.No = Botao("Nao", opcoes.reset, opcoes, "Nao", 1.5f, 0);
+		opcoes.Controles = Objeto("Controles", null, 0, -3);
 		Botao("Controls", opcoes.Controles, opcoes, "Controls");
 		opcoes.ledsMus = new GameObject[10];
 		opcoes.ledsSFX = new GameObject[10];
 		for (int i = 0; i < 10; i++)
 		{
-			Botao("ledm" + (i + 1), null, opcoes, "ledm" + (i + 1));
-			Botao("leds" + (i + 1), null, opcoes, "leds" + (i + 1));
-			opcoes.ledsMus[i] = Botao("luzMusica" + (i + 1), null, null, null).gameObject;
-			opcoes.ledsSFX[i] = Botao("luzEfeitos" + (i + 1), null, null, null).gameObject;
+			float x = (i - 4.5f) * 1.2f;
+			Botao("ledm" + (i + 1), null, opcoes, "ledm" + (i + 1), x, 1.5f);
+			Botao("leds" + (i + 1), null, opcoes, "leds" + (i + 1), x, -0.5f);
+			opcoes.ledsMus[i] = Botao("luzMusica" + (i + 1), null, null, null, x, 1.5f, 0.5f).gameObject;
+			opcoes.ledsSFX[i] = Botao("luzEfeitos" + (i + 1), null, null, null, x, -0.5f, 0.5f).gameObject;
 		}
 		opcoes.reset.SetActiveRecursively(false);
 	}

@@ -8,6 +8,9 @@ using UnityEngine;
 /// </summary>
 public static class Cena
 {
+	/// <summary>The scene's GUI camera: a click finds its GUI-kit button where this camera shows it.</summary>
+	public static Camera CameraGui;
+
 	public static GameObject Objeto(string nome, GameObject pai = null, float x = 0, float y = 0, float z = 0)
 	{
 		GameObject go = new GameObject(nome);
@@ -29,9 +32,9 @@ public static class Cena
 	}
 
 	/// <summary>A GUI-kit button that calls metodo on script when clicked.</summary>
-	public static UIButton Botao(string nome, GameObject pai, MonoBehaviour script, string metodo)
+	public static UIButton Botao(string nome, GameObject pai, MonoBehaviour script, string metodo, float x = 0, float y = 0, float z = 0)
 	{
-		UIButton botao = Objeto(nome, pai).AddComponent<UIButton>();
+		UIButton botao = Objeto(nome, pai, x, y, z).AddComponent<UIButton>();
 		botao.scriptWithMethodToInvoke = script;
 		botao.methodToInvoke = metodo;
 		return botao;

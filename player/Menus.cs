@@ -58,13 +58,14 @@ public static class Menus
 
 	static void MenuPrincipal()
 	{
+		CameraGui = Camera("CameraGUI", 0, 0, -10);
 		HUDMenu menu = Script<HUDMenu>("HUDMenu");
 		Script<StageControl>("StageControl");
-		Botao("Play", menu.gameObject, menu, "OnPressPlay");
-		Botao("Options", menu.gameObject, menu, "OnPressOptions");
-		Botao("Credits", menu.gameObject, menu, "OnPressCredits");
-		Botao("Facebook", menu.gameObject, menu, "OnPressFacebook");
-		Botao("Twitter", menu.gameObject, menu, "OnPressTwitter");
+		Botao("Play", menu.gameObject, menu, "OnPressPlay", 4, 2);
+		Botao("Options", menu.gameObject, menu, "OnPressOptions", 4, 0);
+		Botao("Credits", menu.gameObject, menu, "OnPressCredits", 4, -2);
+		Botao("Facebook", menu.gameObject, menu, "OnPressFacebook", -6, -4);
+		Botao("Twitter", menu.gameObject, menu, "OnPressTwitter", -4, -4);
 	}
 
 	static void Options()
@@ -82,7 +83,7 @@ public static class Menus
 		Objeto("btnBack", mapa).AddComponent<UIButton>();
 		Objeto("btnPlay", mapa).AddComponent<UIButton>();
 		Objeto("helicopter", mapa);
-		GameObject status = Objeto("levelStatus", mapa);
+		GameObject status = Objeto("levelStatus", mapa, 0, -6, 0);
 		foreach (string nome in new[] { "medalhaBase", "bronze", "prata", "ouro" }) Objeto(nome, status).AddComponent<UIButton>();
 		Texto("txt1", status);
 		Texto("txt2", status);
@@ -90,13 +91,13 @@ public static class Menus
 		for (int i = 0; i <= RescueMainSave.NumFases; i++)
 		{
 			Objeto("IconeVerde" + i, verdes).AddComponent<UIButton>();
-			Objeto("IconeVermelho" + i, vermelhos, i * 10, 0, 0);
+			Objeto("IconeVermelho" + i, vermelhos, (i - 6) * 2, 0, 0);
 		}
 		UIPanelManager paineis = Objeto("Panels").AddComponent<UIPanelManager>();
 		Objeto("Panel_levelSelect_1", paineis.gameObject);
 		Objeto("Panel_levelSelect_2", paineis.gameObject);
 		HUDMapaNivel hud = mapa.AddComponent<HUDMapaNivel>();
-		hud.EZcamera = Camera("EZcamera", 0, 0, -20);
+		hud.EZcamera = CameraGui = Camera("EZcamera", 0, 0, -20);
 		hud.Manager = paineis;
 		hud.SetaDir = Objeto("SetaDir");
 		hud.SetaEsq = Objeto("SetaEsq");
@@ -128,7 +129,7 @@ public static class Menus
 		MenuStore loja = Script<MenuStore>("MenuStore");
 		loja.panelManager = paineis;
 		loja.earnedMessage = Texto("earnedMessage", painel[2]);
-		Script<BillingFacadeObject>("BillingFacadeObject");
+		Script<BillingFacadeObject>("Billing");
 		UnlockTapjoy tapjoy = Script<UnlockTapjoy>("UnlockTapjoy");
 		tapjoy.panelManager = paineis;
 		tapjoy.earnedMsg = loja.earnedMessage;
@@ -137,20 +138,28 @@ public static class Menus
 		seletor.botaoVAIeVOLTA = angular;
 		seletor.panelManager = paineis;
 		seletor.menuStore = loja;
-		seletor.EZCamera = Camera("EZCamera", 0, 0, -10);
-		seletor.Lock = Objeto("Lock").AddComponent<UIButton>().gameObject;
+		// selectChopper.Awake puts its buttons 1 unit from the camera (PLAY 2), so they are 0.15 wide
+		// there (0.3 for PLAY), about 100 pixels; the Lock stands in front of PLAY.
+		seletor.EZCamera = CameraGui = Camera("EZCamera", 0, 0, -10);
+		UIButton cadeado = Botao("Lock", null, null, null);
+		seletor.Lock = cadeado.gameObject;
 		seletor.Descricao = Objeto("Descricao");
-		seletor.BACK = Botao("BACK", null, seletor, "ClickBack").gameObject;
-		seletor.PLAY = Botao("PLAY", null, seletor, "ClickPlay").gameObject;
-		seletor.Compra = Botao("UNLOCK", null, seletor, "ClickUnlock").gameObject;
-		seletor.SETADIREITA = Botao("SETADIREITA", null, seletor, "ClickDireita").gameObject;
-		seletor.SETAESQUERDA = Botao("SETAESQUERDA", null, seletor, "ClickEsquerda").gameObject;
-		seletor.BUY = Botao("BUY", painel[0], seletor, "ClickBuy").gameObject;
-		seletor.FREE = Botao("FREE", painel[0], seletor, "ClickFree").gameObject;
-		Botao("RESTORE", painel[0], seletor, "ClickRestorePurchases");
-		Botao("SPEND", painel[1], seletor, "ClickSpendCash");
-		Botao("EARN", painel[2], seletor, "ClickEarnCash");
-		Botao("OK", painel[4], seletor, "PurchasesRestoreOK");
+		UIButton[] perto = { cadeado, Botao("BACK", null, seletor, "ClickBack"), Botao("UNLOCK", null, seletor, "ClickUnlock"),
+			Botao("SETADIREITA", null, seletor, "ClickDireita"), Botao("SETAESQUERDA", null, seletor, "ClickEsquerda") };
+		foreach (UIButton botao in perto) botao.width = 0.15f;
+		seletor.BACK = perto[1].gameObject;
+		seletor.Compra = perto[2].gameObject;
+		seletor.SETADIREITA = perto[3].gameObject;
+		seletor.SETAESQUERDA = perto[4].gameObject;
+		UIButton jogar = Botao("PLAY", null, seletor, "ClickPlay");
+		jogar.width = 0.3f;
+		seletor.PLAY = jogar.gameObject;
+		seletor.BUY = Botao("BUY", painel[0], seletor, "ClickBuy", -3, -3).gameObject;
+		seletor.FREE = Botao("FREE", painel[0], seletor, "ClickFree", 0, -3).gameObject;
+		Botao("RESTORE", painel[0], seletor, "ClickRestorePurchases", 3, -3);
+		Botao("SPEND", painel[1], seletor, "ClickSpendCash", 0, -2);
+		Botao("EARN", painel[2], seletor, "ClickEarnCash", 0, -2);
+		Botao("OK", painel[4], seletor, "PurchasesRestoreOK", 0, -2);
 		GameObject descricao = seletor.Descricao;
 		seletor.textfuel = Texto("fuel", descricao);
 		seletor.textseats = Texto("seats", descricao);
@@ -162,6 +171,7 @@ public static class Menus
 
 	static void Resultado()
 	{
+		CameraGui = Camera("CameraGUI", 0, 0, -10);
 		HUDResults resultado = Script<HUDResults>("HUDResults");
 		resultado.endText = Texto("endText", resultado.gameObject);
 		resultado.passed = Objeto("passed");
@@ -173,6 +183,6 @@ public static class Menus
 			Objeto(nome, resultado.passed).AddComponent<UIButton>();
 		Texto("txtLinha1", resultado.nonPassed);
 		Texto("txtLinha2", resultado.nonPassed);
-		Botao("OK", null, resultado, "OnClickOK");
+		Botao("OK", null, resultado, "OnClickOK", 0, -4);
 	}
 }

@@ -26,8 +26,7 @@ public static class Niveis
 		Objeto("agua", null, 300, 1, 0).AddComponent<Collider>().size = new Vector3(100, 1, 100);
 		GameObject moveto = Objeto("moveto"), objetivo = Objeto("objetivo");
 
-		GameObject ezCamera = Objeto("CameraMenu", null, 0, 5000, 0);
-		Camera guiCamera = ezCamera.AddComponent<Camera>();
+		Camera guiCamera = CameraGui = Camera("CameraMenu", 0, 5000, 0);
 		Camera vistaSuperior = Camera("cameraVistaSuperior", 0, 1000, 0);
 		vistaSuperior.transform.rotation = Quaternion.Euler(90, 0, 0);
 		GameObject rig = Objeto("CameraRig");
@@ -42,9 +41,10 @@ public static class Niveis
 		Host.MarkMainCamera(cameraHeli);
 
 		HUDInGame hud = HudEmJogo(guiCamera);
-		HUDQuestion pergunta = Objeto("HUDQuestion").AddComponent<HUDQuestion>();
-		Botao("btnYes", pergunta.gameObject, null, null);
-		Botao("btnNo", pergunta.gameObject, null, null);
+		// The question stands in front of the map menu, both before the GUI camera.
+		HUDQuestion pergunta = Objeto("HUDQuestion", null, 0, 5000, 15).AddComponent<HUDQuestion>();
+		Botao("btnYes", pergunta.gameObject, null, null, -2, -2);
+		Botao("btnNo", pergunta.gameObject, null, null, 2, -2);
 		Texto("label", pergunta.gameObject);
 		HUDMenuInGame menu = MenuEmJogo(pergunta);
 
@@ -121,8 +121,9 @@ public static class Niveis
 		toggle.scriptWithMethodToInvoke = hud;
 		toggle.methodToInvoke = "OnToggleButton";
 		hud.action = Botao("action", go, hud, "OnClickActionButton").gameObject;
-		hud.water = Botao("water", hud.action, hud, "OnClickWater").gameObject;
-		hud.grab = Botao("grab", hud.action, hud, "OnClickGrab").gameObject;
+		// Left of the action button, at the offsets of HUDInGame's PositionWater and PositionGrab.
+		hud.water = Botao("water", hud.action, hud, "OnClickWater", -1.4f).gameObject;
+		hud.grab = Botao("grab", hud.action, hud, "OnClickGrab", -2.7f).gameObject;
 		hud.mapa = Botao("mapa", go, hud, "OnClickMapa").gameObject;
 		hud.flyLand = Botao("flyLand", go, hud, "OnClickFlyLand").gameObject;
 		foreach (GameObject piscante in new[] { hud.hover, hud.action, hud.mapa, hud.flyLand })
@@ -139,13 +140,14 @@ public static class Niveis
 
 	static HUDMenuInGame MenuEmJogo(HUDQuestion pergunta)
 	{
-		GameObject go = Objeto("HUDMenuInGame");
+		// 10 below its place: HUDMenuInGame's Start raises it by 10.
+		GameObject go = Objeto("HUDMenuInGame", null, 0, 4990, 20);
 		HUDMenuInGame menu = go.AddComponent<HUDMenuInGame>();
 		menu.hudQuestion = pergunta;
 		GameObject textos = Objeto("Textos", Objeto("Background", go));
 		foreach (string nome in new[] { "MSG_1", "MSG_2", "MSG_3", "MSG_4", "MSG_5", "FUEL", "PASSAGERS", "WATER", "RESCUED" }) Texto(nome, textos);
-		Botao("Resume", go, menu, "OnPressResume");
-		Botao("Menu", go, menu, "OnPressMenu");
+		Botao("Resume", go, menu, "OnPressResume", -3, -3);
+		Botao("Menu", go, menu, "OnPressMenu", 3, -3);
 		return menu;
 	}
 

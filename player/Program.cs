@@ -81,10 +81,15 @@ public static class Program
 				Host.Step(Quadro);
 				return "";
 			case "click":
+				// As a tap on the point where the GUI camera shows the button: the shown button nearest the camera there takes it.
 				string nome = string.Join(" ", p.Skip(1));
-				UIButton botao = Object.FindObjectsOfType(typeof(UIButton)).Cast<UIButton>().FirstOrDefault(b => b.gameObject.active && b.name == nome);
-				if (botao == null) return "no button " + nome + " on screen\n";
-				botao.Click();
+				UIButton botao = Botoes().FirstOrDefault(b => b.name == nome);
+				Rect area;
+				float profundidade;
+				if (botao == null || !NaTela(botao, out area, out profundidade)) return "no button " + nome + " on screen\n";
+				Vector2 ponto = new Vector2(area.x + area.width / 2, area.y + area.height / 2);
+				var ali = Botoes().Select(b => new { b, shown = NaTela(b, out area, out profundidade), area, profundidade });
+				ali.Where(a => a.shown && a.area.Contains(ponto)).OrderBy(a => a.profundidade).ThenBy(a => a.b != botao).First().b.Click();
 				Host.Step(Quadro);
 				return "";
 			case "key":
@@ -121,6 +126,29 @@ public static class Program
 		}
 	}
 
+	static UIButton[] Botoes()
+	{
+		return Object.FindObjectsOfType(typeof(UIButton)).Cast<UIButton>().Where(b => b.gameObject.active).ToArray();
+	}
+
+	/// <summary>The part of the screen where the scene's GUI camera shows the button, and its distance from that camera.</summary>
+	static bool NaTela(UIButton botao, out Rect area, out float profundidade)
+	{
+		area = new Rect();
+		profundidade = 0;
+		Camera camera = Cena.CameraGui;
+		if (!camera) return false;
+		Quaternion r = camera.transform.rotation;
+		Vector3 v = new Quaternion(-r.x, -r.y, -r.z, r.w) * (botao.transform.position - camera.transform.position);
+		profundidade = v.z;
+		if (v.z <= 0) return false;
+		float escala = Screen.height / (2 * v.z * (float)Math.Tan(camera.fieldOfView * Mathf.Deg2Rad / 2)), meio = botao.width / 2 * escala;
+		float x = Screen.width / 2 + v.x * escala, y = Screen.height / 2 - v.y * escala;
+		float x0 = Math.Max(0, x - meio), y0 = Math.Max(0, y - meio), x1 = Math.Min(Screen.width, x + meio), y1 = Math.Min(Screen.height, y + meio);
+		area = new Rect(x0, y0, x1 - x0, y1 - y0);
+		return x1 > x0 && y1 > y0;
+	}
+
 	static float Numero(string s)
 	{
 		return float.Parse(s, CultureInfo.InvariantCulture);
@@ -131,8 +159,11 @@ public static class Program
 	{
 		string tela = "scene " + Application.loadedLevelName + "\n";
 		foreach (Drawn d in Host.Drawn) tela += "  " + d + "\n";
-		foreach (UIButton b in Object.FindObjectsOfType(typeof(UIButton)).Cast<UIButton>().Where(b => b.gameObject.active))
-			tela += "  gui button " + b.name + (b is UIStateToggleBtn ? " [" + ((UIStateToggleBtn)b).StateName + "]" : "") + "\n";
+		Rect area;
+		float profundidade;
+		foreach (UIButton b in Botoes())
+			tela += "  gui button " + b.name + (b is UIStateToggleBtn ? " [" + ((UIStateToggleBtn)b).StateName + "]" : "")
+				+ (NaTela(b, out area, out profundidade) ? " " + area : " (off screen)") + "\n";
 		foreach (SpriteText t in Object.FindObjectsOfType(typeof(SpriteText)).Cast<SpriteText>().Where(t => t.gameObject.active && t.Text != ""))
 			tela += "  text " + t.name + ": \"" + t.Text.Replace("\n", "\\n") + "\"\n";
 		if (GamePlay.Instance()) tela += Nivel();

@@ -4,12 +4,15 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-/// <summary>A button: a click calls methodToInvoke by name on scriptWithMethodToInvoke.</summary>
+/// <summary>
+/// A button, a square of width world units about its position: a click calls methodToInvoke by
+/// name on scriptWithMethodToInvoke.
+/// </summary>
 public class UIButton : MonoBehaviour
 {
     public MonoBehaviour scriptWithMethodToInvoke;
     public string methodToInvoke;
-    public float width = 10;
+    public float width = 1;
 
     public virtual void Click()
     {

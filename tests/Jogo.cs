@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -27,6 +28,9 @@ public static class Jogo
 		RescueMainSave.isReplayingLevel = RescueMainSave.acabouAgasolina = false;
 		HUDResults.Reset();
 		selectChopper.cash = 0;
+		// A new run of the app: the offer and store services are not connected yet.
+		foreach (System.Type servico in new[] { typeof(TapjoyManager), typeof(BillingFacade) })
+			foreach (FieldInfo f in servico.GetFields(BindingFlags.NonPublic | BindingFlags.Static).Where(f => f.FieldType == servico)) f.SetValue(null, null);
 	}
 
 	public static void Faz(params string[] comandos)

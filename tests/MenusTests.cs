@@ -184,7 +184,7 @@ public class MenusTests
 	}
 
 	[Fact]
-	public void UnlockWithEnoughCashSpendsItAndSavesTheMaskWhileBuyStaysUnpaid()
+	public void UnlockWithEnoughCashSpendsItAndSavesTheMaskAndTheLockKeepsPlayOut()
 	{
 		Abre("SelectChopper");
 		PlayerPrefs.SetInt("CASH", 5000);
@@ -192,9 +192,10 @@ public class MenusTests
 		Faz("click SETADIREITA", "wait 0.5");
 		Assert.Equal("2000", Texto("price"));
 		Assert.True(Ativo("Lock"));
+		Faz("click PLAY", "wait 0.1");
+		Assert.Equal("SelectChopper", Application.loadedLevelName);
+		Assert.False(PlayerPrefs.HasKey("Heli"));
 
-		Faz("click BUY", "wait 1");
-		Assert.Equal(1, RescueMainSave.choppersUnlocked);
 		Faz("click UNLOCK");
 		Assert.True(Ativo("UNLOCK"));
 		Faz("click SPEND", "wait 0.1");
@@ -205,10 +206,30 @@ public class MenusTests
 
 		Faz("click SETADIREITA", "wait 0.5", "click SETADIREITA", "wait 0.5", "click UNLOCK");
 		Assert.True(Ativo("GET POINTS"));
-		Faz("click EARN");
-		Assert.Equal(3000, selectChopper.cash);
+		Faz("key Escape", "wait 0.1");
+		Assert.True(Ativo("CHOPPERS"));
 		Faz("key Escape", "wait 0.1");
 		Assert.Equal("MapaNiveis", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void OnThePhoneBuyRestoreAndEarnAskTheirServicesAndNothingIsPaid()
+	{
+		Program.Registra();
+		Limpa();
+		Host.SetPlatform(RuntimePlatform.Android);
+		PlayerPrefs.SetInt("CASH", 100);
+		Program.Abre("SelectChopper");
+		Faz("click SETADIREITA", "wait 0.5", "click BUY", "wait 1");
+		Assert.True(Houve("java com.galbelor.plugins.android_billing.StoreManager.Request(1, com.galbelor.rescueteam.heli01, BillingFacadeObject)"));
+		Faz("click RESTORE", "wait 1");
+		Assert.True(Houve("java com.galbelor.plugins.android_billing.StoreManager.Request(2, , BillingFacadeObject)"));
+		Assert.True(Ativo("CHOPPERS"));
+		Faz("click UNLOCK", "click EARN", "wait 6");
+		Assert.True(Houve("java result.showOffers()"));
+		Assert.True(Ativo("Lock"));
+		Assert.Equal(1, RescueMainSave.choppersUnlocked);
+		Assert.Equal(100, selectChopper.cash);
 	}
 
 	[Fact]
@@ -220,7 +241,6 @@ public class MenusTests
 		Host.LoadScene("SelectChopper");
 		Faz("wait 0.05");
 		Assert.True(Ativo("HELI_UNLOCK"));
-		Faz("click RESTORE");
 		Faz("click PLAY", "wait 0.1");
 		Assert.Equal("nivel3", Application.loadedLevelName);
 	}

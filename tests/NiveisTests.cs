@@ -93,7 +93,7 @@ public class NiveisTests
 		Helifly heli = Voa("nivel1");
 		Object.Instantiate(Um<AutoMission>().missoes[0]);
 		hook gancho = Um<hook>();
-		Faz("click grab", "wait 1");
+		Faz("click action", "wait 0.3", "click grab", "wait 1");
 		Assert.True(gancho.springJoint.minDistance > 5);
 		Faz("touch boia Vitima1");
 		Assert.NotNull(gancho.HJ);
@@ -109,6 +109,8 @@ public class NiveisTests
 		Voa("nivel1");
 		GameObject missao = (GameObject)Object.Instantiate(Um<AutoMission>().missoes[1]);
 		Faz("click water");
+		Assert.False(RescueMainSave.agua);
+		Faz("click action", "wait 0.3", "click water");
 		Assert.True(RescueMainSave.agua);
 		Assert.True(Um<Helifly>().chua.enableEmission);
 		for (int i = 0; i < 4; i++) Faz("stay fire Helicoptero(Clone)");
@@ -235,7 +237,8 @@ public class NiveisTests
 	public void TheTutorialTipsFollowTheirOrderAndLandingWithTwoRescuedEndsIt()
 	{
 		Voa("TUTORIAL");
-		Faz("wait 0.5");
+		Faz("wait 0.5", "click water");
+		Assert.Equal(0, TutorialManager.Instance().tipCount);
 		Assert.Equal(TextFiles.tutorial1, Texto("tutorialText"));
 		Faz("click flyLand", "wait 6");
 		Assert.Equal(TextFiles.tutorial1_5, Texto("tutorialText"));
