@@ -66,6 +66,8 @@ public static class Antigas
 
 		GameObject heli = (GameObject)Object.Instantiate(Niveis.Helicoptero(), new Vector3(0, 2, 0), Quaternion.identity);
 		heli.name = "heli_arrumado";
+		// The helicopter's camera follows it, so a tap reaches ground ahead wherever it flies.
+		heliCamera.transform.parent = heli.transform;
 		GameObject missao = Niveis.Resgate("MissaoTutorial", false);
 		missao.transform.localPosition = new Vector3(200, 1, 200);
 		foreach (GameObject vitima in missao.GetComponent<MissionInfo>().vitimas) vitima.AddComponent<coliderVitima>();

@@ -49,11 +49,17 @@ public static class Menus
 		Script<INTRO>("Intro");
 		Script<StageControl>("StageControl");
 		Script<SaveLoading>("SaveLoading");
-		Script<SoundManager>("SoundManager").listaDeSons = Sons("open", "menu", "gameplay1", "gameplay2", "gameplay3", "gameplay4", "explosion");
+		GerenciadorDeSom();
 		// A blank track of three minutes, which MusicEterna starts again when it ends.
 		Script<MusicEterna>("MusicEterna").Musica.clip = new AudioClip("Musica", 180);
 		Script<ClickManager>("ClickManager");
 		Script<movimentarCamera>(Camera("Camera").gameObject);
+	}
+
+	/// <summary>The sound manager with its music and effects, which Intro lays out and keeps for the scenes after it.</summary>
+	internal static void GerenciadorDeSom()
+	{
+		Script<SoundManager>("SoundManager").listaDeSons = Sons("open", "menu", "gameplay1", "gameplay2", "gameplay3", "gameplay4", "explosion");
 	}
 
 	static void MenuPrincipal()

@@ -17,6 +17,8 @@ public static class Niveis
 	static void Nivel(bool tutorial)
 	{
 		Icones();
+		// A level started directly has no sound manager kept from Intro.
+		if (Object.FindObjectsOfType(typeof(SoundManager)).Length == 0) Menus.GerenciadorDeSom();
 		// The tutorial's manager starts first: GamePlay's Start already asks it for the tips.
 		TutorialManager dicas = tutorial ? Objeto("TutorialManager").AddComponent<TutorialManager>() : null;
 
@@ -151,7 +153,12 @@ public static class Niveis
 		return menu;
 	}
 
-	/// <summary>The helicopter prefab: flight, rotors, shadow, icon, sounds, particles, wreck, and its hook.</summary>
+	/// <summary>
+	/// The helicopter prefab: flight, rotors, shadow, icon, sounds, particles, wreck, and its hook.
+	/// Free flight pulls forward with the distance times velo, the distance capped at Maxvelo: 60,
+	/// 20 units a second against drag 3; hover's clamp of 15 a side pulls with at most 30 an axis,
+	/// 10 a second, so hovering is slower; a distance above 2 still turns the helicopter.
+	/// </summary>
 	internal static GameObject Helicoptero()
 	{
 		GameObject heli = Host.Prefab(Objeto("Helicoptero"));
@@ -159,7 +166,7 @@ public static class Niveis
 		heli.AddComponent<Collider>().size = new Vector3(6, 3, 10);
 		Helifly voo = Script<Helifly>(heli);
 		voo.velo = 1.5f;
-		voo.Maxvelo = 20;
+		voo.Maxvelo = 40;
 		voo.estrutura = 100;
 		voo.rotor = Objeto("rotor", heli).transform;
 		voo.rotor2 = Objeto("rotor2", heli).transform;
@@ -221,7 +228,12 @@ public static class Niveis
 		return go;
 	}
 
-	/// <summary>A bandit running to his goal and a police car on three waypoints.</summary>
+	/// <summary>
+	/// The missing-person mission: a person to find, who boards or is hooked as the rescue missions'
+	/// victims do; a bandit running from his spot to his goal; and a police car after him along
+	/// three waypoints in a row, each nearer the bandit than the one before, so the car passes them
+	/// on its way and heads for the bandit from the last.
+	/// </summary>
 	static GameObject Bandido()
 	{
 		GameObject go = Host.Prefab(Objeto("MissaoBandido"));
@@ -229,16 +241,18 @@ public static class Niveis
 		info.type = 3;
 		info.bandido = true;
 		info.quantibandi = 1;
-		GameObject[] caminho = { Objeto("caminho1", go, 0, 0, 0), Objeto("caminho2", go, 40, 0, 0), Objeto("caminho3", go, 40, 0, 40) };
-		for (int i = 0; i < 3; i++) caminho[i].AddComponent<Visinhos>().visinhos = new[] { caminho[(i + 1) % 3], caminho[(i + 2) % 3] };
+		GameObject[] caminho = { Objeto("caminho1", go, -60, 0, 0), Objeto("caminho2", go, -30, 0, 0), Objeto("caminho3", go, 0, 0, 0) };
+		caminho[0].AddComponent<Visinhos>().visinhos = new[] { caminho[1] };
+		caminho[1].AddComponent<Visinhos>().visinhos = new[] { caminho[0], caminho[2] };
+		caminho[2].AddComponent<Visinhos>().visinhos = new[] { caminho[1] };
 
-		GameObject bandido = Objeto("Bandido", go, 20, 0, 20);
+		GameObject bandido = Objeto("Bandido", go, 20, 0, 0);
 		bandido.AddComponent<Rigidbody>().drag = 3;
 		bandido.AddComponent<Collider>();
 		Bandit ladrao = bandido.AddComponent<Bandit>();
 		ladrao.meshe = Objeto("mesh", bandido);
 		ladrao.meshe.AddComponent<Animation>();
-		ladrao.Objeto = Objeto("fuga", go, 80, 0, 80);
+		ladrao.Objeto = Objeto("fuga", go, 80, 0, 0);
 		ladrao.Velocidade = 5;
 		ladrao.damping = 2;
 		ladrao.mis = info;
@@ -247,12 +261,13 @@ public static class Niveis
 		policia.AddComponent<Rigidbody>().drag = 3;
 		policia.AddComponent<Collider>();
 		Car carro = Script<Car>(policia);
-		carro.wayspossibles = caminho;
+		carro.wayspossibles = new[] { caminho[0] };
 		carro.objetivo = bandido;
 		carro.l1 = Objeto("luz1", policia).AddComponent<Light>();
 		carro.l2 = Objeto("luz2", policia).AddComponent<Light>();
+		carro.l2.enabled = false;
 		ladrao.pol = carro;
-		info.vitimas = new[] { bandido };
+		info.vitimas = new[] { Vitima("VitimaPerdida", go, 40) };
 		return go;
 	}
 

@@ -136,17 +136,23 @@ public static class Program
 	{
 		area = new Rect();
 		profundidade = 0;
-		Camera camera = Cena.CameraGui;
-		if (!camera) return false;
-		Quaternion r = camera.transform.rotation;
-		Vector3 v = new Quaternion(-r.x, -r.y, -r.z, r.w) * (botao.transform.position - camera.transform.position);
-		profundidade = v.z;
-		if (v.z <= 0) return false;
-		float escala = Screen.height / (2 * v.z * (float)Math.Tan(camera.fieldOfView * Mathf.Deg2Rad / 2)), meio = botao.width / 2 * escala;
-		float x = Screen.width / 2 + v.x * escala, y = Screen.height / 2 - v.y * escala;
-		float x0 = Math.Max(0, x - meio), y0 = Math.Max(0, y - meio), x1 = Math.Min(Screen.width, x + meio), y1 = Math.Min(Screen.height, y + meio);
+		if (!Cena.CameraGui) return false;
+		Vector3 centro = NaTela(Cena.CameraGui, botao.transform.position);
+		profundidade = centro.z;
+		if (centro.z <= 0) return false;
+		float meio = botao.width / 2 * Screen.height / (2 * centro.z * (float)Math.Tan(Cena.CameraGui.fieldOfView * Mathf.Deg2Rad / 2));
+		float x0 = Math.Max(0, centro.x - meio), y0 = Math.Max(0, centro.y - meio), x1 = Math.Min(Screen.width, centro.x + meio), y1 = Math.Min(Screen.height, centro.y + meio);
 		area = new Rect(x0, y0, x1 - x0, y1 - y0);
 		return x1 > x0 && y1 > y0;
+	}
+
+	/// <summary>Where a camera shows a point: x and y on the screen (GUI coordinates, y from the top), z its distance ahead of the camera.</summary>
+	public static Vector3 NaTela(Camera camera, Vector3 ponto)
+	{
+		Quaternion r = camera.transform.rotation;
+		Vector3 v = new Quaternion(-r.x, -r.y, -r.z, r.w) * (ponto - camera.transform.position);
+		float escala = Screen.height / (2 * v.z * (float)Math.Tan(camera.fieldOfView * Mathf.Deg2Rad / 2));
+		return new Vector3(Screen.width / 2 + v.x * escala, Screen.height / 2 - v.y * escala, v.z);
 	}
 
 	static float Numero(string s)
@@ -183,6 +189,11 @@ public static class Program
 		if (seta.active) tela += string.Format(CultureInfo.InvariantCulture, "  arrow shown at {0:0} degrees\n", seta.transform.eulerAngles.z);
 		foreach (MissionInfo m in Object.FindObjectsOfType(typeof(MissionInfo)))
 			tela += "  mission " + m.name + " at " + m.transform.position + ":" + string.Concat(m.vitimas.Where(v => v).Select(v => " " + v.name)) + "\n";
+		foreach (Bandit b in Object.FindObjectsOfType(typeof(Bandit)))
+			tela += "  bandit " + b.name + " at " + b.transform.position + (b.surrender ? " surrendered" : " running") + "\n";
+		foreach (Car c in Object.FindObjectsOfType(typeof(Car)))
+			tela += "  police car " + c.name + " at " + c.transform.position + " heading for " + (c.Wayfolow ? c.Wayfolow.name : "nothing")
+				+ ", lights " + (c.l1.enabled ? "on" : "off") + "/" + (c.l2.enabled ? "on" : "off") + "\n";
 		return tela;
 	}
 

@@ -139,20 +139,45 @@ public class AntigasTests
 		Assert.Equal("MenuPrincipal", Application.loadedLevelName);
 	}
 
+	/// <summary>Taps where the helicopter's camera shows the target, kept clear of the lever and the action buttons, until near it.</summary>
+	static void Rumo(Transform heli, Vector3 alvo, float raio)
+	{
+		for (int i = 0; i < 30 && Vector3.Distance(heli.position, alvo) >= raio; i++)
+		{
+			Vector3 p = Program.NaTela(Camera.main, alvo);
+			Faz(string.Format(System.Globalization.CultureInfo.InvariantCulture, "tap {0} {1}", Mathf.Clamp(p.x, 200, p.y > 600 ? 640 : 1000), Mathf.Clamp(p.y, 150, 760)), "wait 0.5");
+		}
+	}
+
 	[Fact]
-	public void OldTutorialStepsThroughItsBoxesAndATapAtTheEndSavesTheScore()
+	public void OldTutorialGoesFromTheFlyLeverThroughTheMapActionAndHoverToTheEndAndATapSavesTheScore()
 	{
 		Abre("Tutorial");
+		FieldInfo passo = typeof(HUDtutorial2).GetField("sumirBotao", BindingFlags.Instance | BindingFlags.NonPublic);
 		FieldInfo mensagem = typeof(HUDtutorial2).GetField("MensagemAjuda", BindingFlags.Instance | BindingFlags.NonPublic);
 		HUDtutorial2 hud = Um<HUDtutorial2>();
+		Transform heli = GameObject.Find("heli_arrumado").transform;
 		Faz("wait 3");
 		Assert.Equal(1f, mensagem.GetValue(hud));
-		Assert.True(Desenhou("CaixaDeTextoPeq"));
-		Rect fechar = Host.Drawn.Where(d => d.kind == "button").First().rect;
-		Faz(string.Format(System.Globalization.CultureInfo.InvariantCulture, "tap {0} {1}", fechar.x + 5, fechar.y + 5));
-		Assert.Equal(0f, mensagem.GetValue(hud));
+		Faz("tap 50 700", "wait 4");
+		Assert.True(heli.position.y > 40);
+		Assert.Equal(1.5f, mensagem.GetValue(hud));
+		Faz("tap 512 384", "wait 11", "tap 1000 30", "wait 3");
+		Assert.True(RescueMainSave.mapinhaLigado);
+		Assert.Equal(4f, mensagem.GetValue(hud));
 
-		Faz("touch heli_arrumado Vitima1", "touch heli_arrumado Vitima2", "wait 0.1");
+		Faz("tap 700 50");
+		Rumo(heli, new Vector3(200, 1, 200), 60);
+		Faz("wait 2", "tap 1000 740", "wait 1");
+		Assert.Equal(6f, mensagem.GetValue(hud));
+		for (int i = 0; i < 10; i++) Faz("tap 512 384");
+		Faz("wait 4", "tap 50 300");
+		Assert.Equal(22, passo.GetValue(hud));
+		Faz("touch heli_arrumado Vitima1", "touch heli_arrumado Vitima2", "wait 2");
+		Assert.Equal(7f, mensagem.GetValue(hud));
+
+		Rumo(heli, new Vector3(0, 1, 0), 55);
+		Faz("tap 50 700", "wait 3");
 		Assert.Equal(8f, mensagem.GetValue(hud));
 		Faz("tap 512 300");
 		Assert.Equal(2, PlayerPrefs.GetInt("RescueMainSave.resgatetotalCenaTutorial"));

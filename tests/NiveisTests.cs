@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Jogo;
@@ -35,9 +36,10 @@ public class NiveisTests
 		Assert.True(RescueMainSave.hoover);
 		GameObject.Find("moveto").transform.position = new Vector3(900, 50, 0);
 		Faz("wait 0.5");
-		Assert.InRange(heli.rigidbody.velocity.x, 0, 10);
-		Faz("click hover");
+		Assert.InRange(heli.rigidbody.velocity.magnitude, 5, 10);
+		Faz("click hover", "wait 1");
 		Assert.False(RescueMainSave.hoover);
+		Assert.True(heli.rigidbody.velocity.magnitude > 15);
 	}
 
 	[Fact]
@@ -150,6 +152,7 @@ public class NiveisTests
 		Faz("touch Helicoptero(Clone) agua", "wait 1");
 		Assert.Equal("nivel2", Application.loadedLevelName);
 		Assert.True(HUDResults.destruiuHeli);
+		Assert.True(Houve("sound explosion"));
 		Faz("wait 1.5");
 		Assert.Equal("Resultado", Application.loadedLevelName);
 		Assert.Equal(TextFiles.CRASHED, GameObject.Find("nonPassed").transform.Find("txtLinha1").GetComponent<SpriteText>().Text);
@@ -214,23 +217,32 @@ public class NiveisTests
 	}
 
 	[Fact]
-	public void BanditsRunAndSurrenderAndPoliceCarsFollowWaypointsStopAndBlink()
+	public void BanditsRunAndSurrenderPoliceCarsFollowWaypointsStopAndBlinkAndTheMissingPersonIsFound()
 	{
 		Voa("nivel1");
 		GameObject missao = (GameObject)Object.Instantiate(Um<AutoMission>().missoes[2]);
+		missao.transform.position = new Vector3(400, 0, 400);
+		Um<AutoMission>().missoescorrentes[0] = missao;
 		Bandit bandido = Um<Bandit>();
 		Car carro = Um<Car>();
 		Vector3 inicio = bandido.transform.position;
-		bool luz = carro.l1.enabled;
-		Faz("wait 1");
+		System.Collections.Generic.List<string> rumo = new System.Collections.Generic.List<string>();
+		for (int i = 0; i < 40 && rumo.LastOrDefault() != "Bandido"; i++)
+		{
+			Faz("wait 0.25");
+			if (rumo.LastOrDefault() != carro.Wayfolow.name) rumo.Add(carro.Wayfolow.name);
+		}
+		Assert.Equal(new[] { "caminho2", "caminho3", "Bandido" }, rumo);
 		Assert.True(Vector3.Distance(bandido.transform.position, inicio) > 1);
-		Assert.NotEqual(luz, carro.l1.enabled);
-		Assert.True(carro.rigidbody.velocity.magnitude > 0);
+		Assert.NotEqual(carro.l1.enabled, carro.l2.enabled);
 
 		Faz("enter Bandido Helicoptero(Clone)");
 		Assert.True(bandido.surrender);
 		Host.Contact("OnTriggerStay", carro.gameObject, bandido.gameObject);
 		Assert.Equal(0, carro.vel);
+
+		Faz("touch Helicoptero(Clone) VitimaPerdida", "wait 0.2");
+		Assert.True(Mensagem(">_" + TextFiles.GoodEnd[3]));
 	}
 
 	[Fact]
