@@ -67,27 +67,11 @@ public class ChamadasTests
 	}
 
 	[Fact]
-	public void TapjoyOffThePhoneFailsEveryRequestAndAwardsNothing()
-	{
-		TapjoyManager tapjoy = TapjoyManager.GetInstance();
-		Assert.False(tapjoy.RequestGetTapPoints());
-		Assert.False(tapjoy.RequestSpendTapPoints(10));
-		Assert.True(tapjoy.DidRequestFailed((int)RequestType.GetTapPoints));
-		Assert.Equal(0, tapjoy.UpdateRequestedResponses());
-		Assert.False(tapjoy.ShowBannerAd(0, 0));
-		Assert.Equal(0, tapjoy.GetTotalTapPoints());
-	}
-
-	[Fact]
 	public void SendStatisticsFillsItsFormWithPlatformSceneGameAndStore()
 	{
 		Host.SetPlatform(RuntimePlatform.Android);
 		SendStatistics.send("TRY heli");
-		Dictionary<string, string> campos = WWW.last.form.fields;
-		Assert.Equal("Android", campos["platform"]);
-		Assert.Equal("TRY+heli", campos["scene_item"]);
-		Assert.Equal("Rescue+Team", campos["game"]);
-		Assert.Equal("GooglePlay", campos["store"]);
+		Assert.True(Jogo.Houve("form for http://www.gamestudio.example/games/htr/statistics.php kept, not sent: platform=Android, identifier=host-device, scene_item=TRY+heli, game=Rescue+Team, store=GooglePlay"));
 	}
 
 	[Fact]

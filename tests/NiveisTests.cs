@@ -179,7 +179,12 @@ public class NiveisTests
 		Faz("wait 0.1");
 		Assert.True(Mensagem(TextFiles.GOLDMEDAL));
 
-		foreach (float resta in new[] { 360.5f, 180.5f, 60.5f }) { RescueMainSave.timeatual = 600 - resta; Faz("wait 0.3"); }
+		foreach (string[] caso in new[] { new[] { "360.5", "6:00" }, new[] { "180.5", "3:00" }, new[] { "125.7", "2:05" }, new[] { "60.5", "1:00" } })
+		{
+			RescueMainSave.timeatual = 600 - float.Parse(caso[0], System.Globalization.CultureInfo.InvariantCulture);
+			Faz("wait 0.3");
+			Assert.EndsWith(caso[1], Texto("RESCUED"));
+		}
 		Assert.True(Mensagem(TextFiles.TimeRemaining16));
 		Assert.True(Mensagem(TextFiles.TimeRemaining8));
 		Assert.True(Mensagem(TextFiles.TimeRemaining2));

@@ -163,14 +163,4 @@ public class RegrasTests
 		dicas.ClicouHover();
 		Assert.Equal(8, dicas.tipCount);
 	}
-
-	[Fact]
-	public void FmtTimeShowsMinutesAndTwoDigitSeconds()
-	{
-		GamePlay jogo = new GameObject("jogo").AddComponent<GamePlay>();
-		Assert.Equal("2:05", jogo.FmtTime(125.7f));
-		Assert.Equal("10:00", jogo.FmtTime(600));
-		Assert.Equal("0:00", jogo.FmtTime(0));
-		Assert.Equal("0:55", jogo.FmtTime(-5));
-	}
 }

@@ -65,12 +65,11 @@ namespace UnityEngine
     public class Animation : Behaviour
     {
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-        public string playing;
         public AnimationState this[string name]
         {
             get { AnimationState s; if (!states.TryGetValue(name, out s)) states[name] = s = new AnimationState(); return s; }
         }
-        public void CrossFade(string animation) { playing = animation; }
+        public void CrossFade(string animation) { }
         internal override Component Copy() { Animation a = (Animation)base.Copy(); a.states.Clear(); return a; }
     }
 
@@ -105,7 +104,6 @@ namespace UnityEngine
     /// <summary>An axis-aligned box of the given size about its object's position.</summary>
     public class Collider : Component
     {
-        public bool enabled = true;
         public Vector3 size = Vector3.one;
     }
 
@@ -133,7 +131,7 @@ namespace UnityEngine
             bool found = false;
             foreach (Collider c in Host.SceneObjects().Where(g => g._active).SelectMany(g => g.components).OfType<Collider>())
             {
-                if (!c.enabled || c.destroyed) continue;
+                if (c.destroyed) continue;
                 float t;
                 if (HitBox(ray, c.transform.position, c.size * 0.5f, out t) && t <= best)
                 {

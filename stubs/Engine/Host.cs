@@ -35,7 +35,7 @@ namespace UnityEngine
         public static bool QuitRequested { get { return quit; } }
         public static IDictionary<string, object> Prefs { get { return PlayerPrefs.values; } }
 
-        public static void Report(string message) { events.Add(message); }
+        internal static void Report(string message) { events.Add(message); }
 
         /// <summary>Forgets every object, pending call, saved value, asset, input and report; scene builders stay.</summary>
         public static void Reset()
@@ -59,7 +59,6 @@ namespace UnityEngine
         public static void MarkMainCamera(Camera camera) { Camera.marked = camera; }
         public static void SetPlatform(RuntimePlatform platform) { Application.platform = platform; }
         public static void SetAxis(string name, float value) { Input.axes[name] = value; }
-        public static void SetAcceleration(Vector3 value) { Input.acceleration = value; }
 
         /// <summary>A touch and a left mouse press at a point (GUI coordinates, y from the top) for the next frame.</summary>
         public static void Tap(float x, float y)

@@ -35,7 +35,7 @@ namespace UnityEngine
         public static int height = 768;
     }
 
-    public enum KeyCode { None, Escape }
+    public enum KeyCode { Escape }
 
     public struct Touch
     {
@@ -66,8 +66,7 @@ namespace UnityEngine
         public static void SetFloat(string key, float value) { values[key] = value; }
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { object v; return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
-        public static float GetFloat(string key) { return GetFloat(key, 0); }
-        public static float GetFloat(string key, float defaultValue) { object v; return values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
+        public static float GetFloat(string key) { object v; return values.TryGetValue(key, out v) && v is float ? (float)v : 0; }
     }
 
     public static class Resources
@@ -141,19 +140,15 @@ namespace UnityEngine
 
     public class WWWForm
     {
-        public readonly Dictionary<string, string> fields = new Dictionary<string, string>();
+        internal readonly Dictionary<string, string> fields = new Dictionary<string, string>();
         public void AddField(string fieldName, string value) { fields[fieldName] = value; }
     }
 
-    /// <summary>Keeps the address and the form; sends nothing.</summary>
+    /// <summary>Reports the address and the form to the host; sends nothing.</summary>
     public class WWW
     {
-        public static WWW last;
-        public readonly string url;
-        public readonly WWWForm form;
         public WWW(string url, WWWForm form)
         {
-            this.url = url; this.form = form; last = this;
             Host.Report("form for " + url + " kept, not sent: " + string.Join(", ", form.fields.Select(f => f.Key + "=" + f.Value)));
         }
         public static string EscapeURL(string s) { return Uri.EscapeDataString(s).Replace("%20", "+"); }
