@@ -147,19 +147,13 @@ public static class Menus
 		// selectChopper.Awake puts its buttons 1 unit from the camera (PLAY 2), so they are 0.15 wide
 		// there (0.3 for PLAY), about 100 pixels; the Lock stands in front of PLAY.
 		seletor.EZCamera = CameraGui = Camera("EZCamera", 0, 0, -10);
-		UIButton cadeado = Botao("Lock", null, null, null);
-		seletor.Lock = cadeado.gameObject;
+		seletor.Lock = Largura(Botao("Lock", null, null, null), 0.15f);
 		seletor.Descricao = Objeto("Descricao");
-		UIButton[] perto = { cadeado, Botao("BACK", null, seletor, "ClickBack"), Botao("UNLOCK", null, seletor, "ClickUnlock"),
-			Botao("SETADIREITA", null, seletor, "ClickDireita"), Botao("SETAESQUERDA", null, seletor, "ClickEsquerda") };
-		foreach (UIButton botao in perto) botao.width = 0.15f;
-		seletor.BACK = perto[1].gameObject;
-		seletor.Compra = perto[2].gameObject;
-		seletor.SETADIREITA = perto[3].gameObject;
-		seletor.SETAESQUERDA = perto[4].gameObject;
-		UIButton jogar = Botao("PLAY", null, seletor, "ClickPlay");
-		jogar.width = 0.3f;
-		seletor.PLAY = jogar.gameObject;
+		seletor.BACK = Largura(Botao("BACK", null, seletor, "ClickBack"), 0.15f);
+		seletor.PLAY = Largura(Botao("PLAY", null, seletor, "ClickPlay"), 0.3f);
+		seletor.Compra = Largura(Botao("UNLOCK", null, seletor, "ClickUnlock"), 0.15f);
+		seletor.SETADIREITA = Largura(Botao("SETADIREITA", null, seletor, "ClickDireita"), 0.15f);
+		seletor.SETAESQUERDA = Largura(Botao("SETAESQUERDA", null, seletor, "ClickEsquerda"), 0.15f);
 		seletor.BUY = Botao("BUY", painel[0], seletor, "ClickBuy", -3, -3).gameObject;
 		seletor.FREE = Botao("FREE", painel[0], seletor, "ClickFree", 0, -3).gameObject;
 		Botao("RESTORE", painel[0], seletor, "ClickRestorePurchases", 3, -3);
@@ -173,6 +167,12 @@ public static class Menus
 		seletor.textstrength = Texto("strength", descricao);
 		seletor.price = Texto("price", descricao);
 		seletor.cash1 = Texto("cash", descricao);
+	}
+
+	static GameObject Largura(UIButton botao, float largura)
+	{
+		botao.width = largura;
+		return botao.gameObject;
 	}
 
 	static void Resultado()

@@ -20,7 +20,7 @@ public static class Program
 	};
 
 	/// <summary>The saved data, kept in the working directory between runs as the phone keeps it.</summary>
-	public const string Guardados = "playerprefs.txt";
+	const string Guardados = "playerprefs.txt";
 
 	public static void Main(string[] args)
 	{
@@ -84,12 +84,10 @@ public static class Program
 				// As a tap on the point where the GUI camera shows the button: the shown button nearest the camera there takes it.
 				string nome = string.Join(" ", p.Skip(1));
 				UIButton botao = Botoes().FirstOrDefault(b => b.name == nome);
-				Rect area;
-				float profundidade;
-				if (botao == null || !NaTela(botao, out area, out profundidade)) return "no button " + nome + " on screen\n";
+				if (botao == null || NaTela(botao).width <= 0) return "no button " + nome + " on screen\n";
+				Rect area = NaTela(botao);
 				Vector2 ponto = new Vector2(area.x + area.width / 2, area.y + area.height / 2);
-				var ali = Botoes().Select(b => new { b, shown = NaTela(b, out area, out profundidade), area, profundidade });
-				ali.Where(a => a.shown && a.area.Contains(ponto)).OrderBy(a => a.profundidade).ThenBy(a => a.b != botao).First().b.Click();
+				Botoes().Where(b => NaTela(b).Contains(ponto)).OrderBy(b => NaTela(Cena.CameraGui, b.transform.position).z).ThenBy(b => b != botao).First().Click();
 				Host.Step(Quadro);
 				return "";
 			case "key":
@@ -131,19 +129,14 @@ public static class Program
 		return Object.FindObjectsOfType(typeof(UIButton)).Cast<UIButton>().Where(b => b.gameObject.active).ToArray();
 	}
 
-	/// <summary>The part of the screen where the scene's GUI camera shows the button, and its distance from that camera.</summary>
-	static bool NaTela(UIButton botao, out Rect area, out float profundidade)
+	/// <summary>The part of the screen where the scene's GUI camera shows the button; empty when it shows none of it.</summary>
+	static Rect NaTela(UIButton botao)
 	{
-		area = new Rect();
-		profundidade = 0;
-		if (!Cena.CameraGui) return false;
-		Vector3 centro = NaTela(Cena.CameraGui, botao.transform.position);
-		profundidade = centro.z;
-		if (centro.z <= 0) return false;
+		Vector3 centro = Cena.CameraGui ? NaTela(Cena.CameraGui, botao.transform.position) : new Vector3();
+		if (centro.z <= 0) return new Rect();
 		float meio = botao.width / 2 * Screen.height / (2 * centro.z * (float)Math.Tan(Cena.CameraGui.fieldOfView * Mathf.Deg2Rad / 2));
 		float x0 = Math.Max(0, centro.x - meio), y0 = Math.Max(0, centro.y - meio), x1 = Math.Min(Screen.width, centro.x + meio), y1 = Math.Min(Screen.height, centro.y + meio);
-		area = new Rect(x0, y0, x1 - x0, y1 - y0);
-		return x1 > x0 && y1 > y0;
+		return x1 > x0 && y1 > y0 ? new Rect(x0, y0, x1 - x0, y1 - y0) : new Rect();
 	}
 
 	/// <summary>Where a camera shows a point: x and y on the screen (GUI coordinates, y from the top), z its distance ahead of the camera.</summary>
@@ -165,11 +158,9 @@ public static class Program
 	{
 		string tela = "scene " + Application.loadedLevelName + "\n";
 		foreach (Drawn d in Host.Drawn) tela += "  " + d + "\n";
-		Rect area;
-		float profundidade;
 		foreach (UIButton b in Botoes())
 			tela += "  gui button " + b.name + (b is UIStateToggleBtn ? " [" + ((UIStateToggleBtn)b).StateName + "]" : "")
-				+ (NaTela(b, out area, out profundidade) ? " " + area : " (off screen)") + "\n";
+				+ (NaTela(b).width > 0 ? " " + NaTela(b) : " (off screen)") + "\n";
 		foreach (SpriteText t in Object.FindObjectsOfType(typeof(SpriteText)).Cast<SpriteText>().Where(t => t.gameObject.active && t.Text != ""))
 			tela += "  text " + t.name + ": \"" + t.Text.Replace("\n", "\\n") + "\"\n";
 		if (GamePlay.Instance()) tela += Nivel();
