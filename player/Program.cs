@@ -84,8 +84,8 @@ public static class Program
 				// As a tap on the point where the GUI camera shows the button: the shown button nearest the camera there takes it.
 				string nome = string.Join(" ", p.Skip(1));
 				UIButton botao = Botoes().FirstOrDefault(b => b.name == nome);
-				if (botao == null || NaTela(botao).width <= 0) return "no button " + nome + " on screen\n";
-				Rect area = NaTela(botao);
+				Rect area = botao != null ? NaTela(botao) : new Rect();
+				if (area.width <= 0) return "no button " + nome + " on screen\n";
 				Vector2 ponto = new Vector2(area.x + area.width / 2, area.y + area.height / 2);
 				Botoes().Where(b => NaTela(b).Contains(ponto)).OrderBy(b => NaTela(Cena.CameraGui, b.transform.position).z).ThenBy(b => b != botao).First().Click();
 				Host.Step(Quadro);
@@ -159,8 +159,11 @@ public static class Program
 		string tela = "scene " + Application.loadedLevelName + "\n";
 		foreach (Drawn d in Host.Drawn) tela += "  " + d + "\n";
 		foreach (UIButton b in Botoes())
+		{
+			Rect area = NaTela(b);
 			tela += "  gui button " + b.name + (b is UIStateToggleBtn ? " [" + ((UIStateToggleBtn)b).StateName + "]" : "")
-				+ (NaTela(b).width > 0 ? " " + NaTela(b) : " (off screen)") + "\n";
+				+ (area.width > 0 ? " " + area : " (off screen)") + "\n";
+		}
 		foreach (SpriteText t in Object.FindObjectsOfType(typeof(SpriteText)).Cast<SpriteText>().Where(t => t.gameObject.active && t.Text != ""))
 			tela += "  text " + t.name + ": \"" + t.Text.Replace("\n", "\\n") + "\"\n";
 		if (GamePlay.Instance()) tela += Nivel();
