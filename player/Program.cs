@@ -166,21 +166,24 @@ public static class Program
 		}
 		foreach (SpriteText t in Object.FindObjectsOfType(typeof(SpriteText)).Cast<SpriteText>().Where(t => t.gameObject.active && t.Text != ""))
 			tela += "  text " + t.name + ": \"" + t.Text.Replace("\n", "\\n") + "\"\n";
-		if (GamePlay.Instance()) tela += Nivel();
+		tela += Nivel();
 		return tela;
 	}
 
-	/// <summary>In a level: the helicopter, its gauges, the time left, the HUD arrow and the missions with who is left in them.</summary>
+	/// <summary>The helicopter and the missions with who is left in them; in a level also its gauges, the time left and the HUD arrow.</summary>
 	static string Nivel()
 	{
 		string tela = "";
 		foreach (Helifly heli in Object.FindObjectsOfType(typeof(Helifly)))
 			tela += string.Format(CultureInfo.InvariantCulture, "  helicopter {0} at {1} altitude {2:0.0}{3}\n", heli.name, heli.transform.position, heli.altitude, RescueMainSave.pousado ? " landed" : "");
-		tela += "  fuel " + RescueMainSave.Gasolina + "% hull " + RescueMainSave.Estrutura + "% water " + RescueMainSave.aguaq + "/" + RescueMainSave.aguamax
-			+ " passengers " + RescueMainSave.passageirosatual + "/" + RescueMainSave.passageirosmax + " rescued " + RescueMainSave.resgatesatual
-			+ " time left " + GamePlay.Instance().FmtTime(AutoMission.TempoParaAcabarLevel - RescueMainSave.timeatual) + (Time.timeScale == 0 ? " (paused)" : "") + "\n";
-		GameObject seta = GamePlay.Instance().hudInGame.seta;
-		if (seta.active) tela += string.Format(CultureInfo.InvariantCulture, "  arrow shown at {0:0} degrees\n", seta.transform.eulerAngles.z);
+		if (GamePlay.Instance())
+		{
+			tela += "  fuel " + RescueMainSave.Gasolina + "% hull " + RescueMainSave.Estrutura + "% water " + RescueMainSave.aguaq + "/" + RescueMainSave.aguamax
+				+ " passengers " + RescueMainSave.passageirosatual + "/" + RescueMainSave.passageirosmax + " rescued " + RescueMainSave.resgatesatual
+				+ " time left " + GamePlay.Instance().FmtTime(AutoMission.TempoParaAcabarLevel - RescueMainSave.timeatual) + (Time.timeScale == 0 ? " (paused)" : "") + "\n";
+			GameObject seta = GamePlay.Instance().hudInGame.seta;
+			if (seta.active) tela += string.Format(CultureInfo.InvariantCulture, "  arrow shown at {0:0} degrees\n", seta.transform.eulerAngles.z);
+		}
 		foreach (MissionInfo m in Object.FindObjectsOfType(typeof(MissionInfo)))
 			tela += "  mission " + m.name + " at " + m.transform.position + ":" + string.Concat(m.vitimas.Where(v => v).Select(v => " " + v.name)) + "\n";
 		foreach (Bandit b in Object.FindObjectsOfType(typeof(Bandit)))

@@ -22,7 +22,7 @@ public class RegrasTests
 			Assert.Equal(n, RescueMainSave.nivel);
 			RescueMainSave.resgatesatual = Prata[n];
 			jogo.GeradorDeMedalhas();
-			Assert.Equal(n + 1, RescueMainSave.nivel);
+			Assert.Equal(n < 12 ? n + 1 : 12, RescueMainSave.nivel);
 			Assert.Equal(Prata[n], PlayerPrefs.GetInt("RescueMainSave.resgatetotalCena" + n));
 		}
 		for (int n = 1; n <= 13; n++)

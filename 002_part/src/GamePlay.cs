@@ -630,9 +630,9 @@ public class GamePlay : GameScene
             RescueMainSave.resgatetotalCena12 = RescueMainSave.resgatesatual;
             if (RescueMainSave.resgatesatual >= 18)
             {
-                if (RescueMainSave.nivel <= 12)
+                if (RescueMainSave.nivel >= 12)
                 {
-                    RescueMainSave.nivel = 13;
+                    RescueMainSave.nivel = 12;
                     PlayerPrefs.SetInt("nivel", RescueMainSave.nivel);
                 }
                 if (RescueMainSave.resgatetotalCena12 > PlayerPrefs.GetInt("RescueMainSave.resgatetotalCena12"))
