@@ -176,12 +176,13 @@ public static class Program
 		string tela = "";
 		foreach (Helifly heli in Object.FindObjectsOfType(typeof(Helifly)))
 			tela += string.Format(CultureInfo.InvariantCulture, "  helicopter {0} at {1} altitude {2:0.0}{3}\n", heli.name, heli.transform.position, heli.altitude, RescueMainSave.pousado ? " landed" : "");
-		if (GamePlay.Instance())
+		GamePlay jogo = GamePlay.Instance();
+		if (jogo)
 		{
 			tela += "  fuel " + RescueMainSave.Gasolina + "% hull " + RescueMainSave.Estrutura + "% water " + RescueMainSave.aguaq + "/" + RescueMainSave.aguamax
 				+ " passengers " + RescueMainSave.passageirosatual + "/" + RescueMainSave.passageirosmax + " rescued " + RescueMainSave.resgatesatual
-				+ " time left " + GamePlay.Instance().FmtTime(AutoMission.TempoParaAcabarLevel - RescueMainSave.timeatual) + (Time.timeScale == 0 ? " (paused)" : "") + "\n";
-			GameObject seta = GamePlay.Instance().hudInGame.seta;
+				+ " time left " + jogo.FmtTime(AutoMission.TempoParaAcabarLevel - RescueMainSave.timeatual) + (Time.timeScale == 0 ? " (paused)" : "") + "\n";
+			GameObject seta = jogo.hudInGame.seta;
 			if (seta.active) tela += string.Format(CultureInfo.InvariantCulture, "  arrow shown at {0:0} degrees\n", seta.transform.eulerAngles.z);
 		}
 		foreach (MissionInfo m in Object.FindObjectsOfType(typeof(MissionInfo)))
