@@ -157,8 +157,11 @@ public class AntigasTests
 		FieldInfo mensagem = typeof(HUDtutorial2).GetField("MensagemAjuda", BindingFlags.Instance | BindingFlags.NonPublic);
 		HUDtutorial2 hud = Um<HUDtutorial2>();
 		Transform heli = GameObject.Find("heli_arrumado").transform;
+		// A fire left to look the helicopter up stays until one is found.
+		Um<FogoTriggerTUTORIAL>().helicoptero = null;
 		Faz("wait 3");
 		Assert.Equal(1f, mensagem.GetValue(hud));
+		Assert.True(Ativo("fogo"));
 		Faz("tap 50 700", "wait 4");
 		Assert.True(heli.position.y > 40);
 		Assert.Equal(1.5f, mensagem.GetValue(hud));

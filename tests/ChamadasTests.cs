@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -85,11 +86,20 @@ public class ChamadasTests
 		Assert.Equal(new Rect(300, 300, 200, 100), Em(GenericAlign.TOP_CENTER));
 		Assert.Equal(new Rect(200, 300, 200, 100), Em(GenericAlign.TOP_RIGHT));
 		Assert.Equal(new Rect(200, 250, 200, 100), Em(GenericAlign.MIDDLE_RIGHT));
+		Assert.Equal(new Rect(400, 250, 200, 100), Em(GenericAlign.MIDDLE_LEFT));
 		Assert.Equal(new Rect(400, 200, 200, 100), Em(GenericAlign.BOTTON_LEFT));
 		Assert.Equal(new Rect(300, 200, 200, 100), Em(GenericAlign.BOTTON_CENTER));
 		Assert.Equal(new Rect(200, 200, 200, 100), Em(GenericAlign.BOTTON_RIGHT));
 		Assert.Equal(new Rect(400, 300, 200, 100), Em(GenericAlign.TOP_LEFT));
 		Assert.Equal(Em(GenericAlign.BOTTON_RIGHT), GenericHud.GetDrawTextureRect(400, 300, 100, 50, imagem, true, GenericAlign.BOTTON_RIGHT));
+		Assert.Equal(Em(GenericAlign.MIDDLE_LEFT), GenericHud.GetDrawTextureRect(400, 300, 100, 50, imagem, true, GenericAlign.MIDDLE_LEFT));
+
+		// A character with no glyph texture draws nothing and keeps its place.
+		Host.RegisterAsset("Reload/letrasBrancas/letra_-1", null);
+		Host.Drawn.Clear();
+		GenericHud.Label("It's", "Reload/letrasBrancas", 0, 0, 1);
+		Assert.Equal(new[] { "letra_18", "letra_29", "letra_28" }, Host.Drawn.Select(d => d.name));
+		Assert.Equal(90, Host.Drawn[2].rect.x);
 	}
 
 	[Fact]

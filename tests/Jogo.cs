@@ -28,8 +28,8 @@ public static class Jogo
 		RescueMainSave.isReplayingLevel = RescueMainSave.acabouAgasolina = false;
 		HUDResults.Reset();
 		selectChopper.cash = 0;
-		// A new run of the app: the offer and store services are not connected yet.
-		foreach (System.Type servico in new[] { typeof(TapjoyManager), typeof(BillingFacade) })
+		// A new run of the app: the offer and store services are not connected yet, and no level has started.
+		foreach (System.Type servico in new[] { typeof(TapjoyManager), typeof(BillingFacade), typeof(GamePlay) })
 			foreach (FieldInfo f in servico.GetFields(BindingFlags.NonPublic | BindingFlags.Static).Where(f => f.FieldType == servico)) f.SetValue(null, null);
 	}
 

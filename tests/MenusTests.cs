@@ -256,6 +256,7 @@ public class MenusTests
 		HUDResults.level = 2;
 		HUDResults.silver = true;
 		Host.LoadScene("Resultado");
+		GameObject.Find("passed").SetActiveRecursively(false);
 		Faz("wait 0.05");
 		Assert.Equal("90", Texto("txtLinha32"));
 		Assert.Equal("NEXT LEVEL UNLOCKED", Texto("txtLinha6"));
@@ -268,6 +269,7 @@ public class MenusTests
 		Limpa();
 		HUDResults.destruiuHeli = true;
 		Host.LoadScene("Resultado");
+		GameObject.Find("nonPassed").SetActiveRecursively(false);
 		Faz("wait 0.05");
 		Assert.True(Ativo("nonPassed"));
 		Assert.False(Ativo("passed"));

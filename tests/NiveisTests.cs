@@ -241,10 +241,25 @@ public class NiveisTests
 		Assert.True(Vector3.Distance(bandido.transform.position, inicio) > 1);
 		Assert.NotEqual(carro.l1.enabled, carro.l2.enabled);
 
+		// With no goal, a car at a crossing takes any of its roads.
+		carro.objetivo = null;
+		Transform cruzamento = missao.transform.Find("caminho2");
+		System.Collections.Generic.HashSet<string> ramos = new System.Collections.Generic.HashSet<string>();
+		for (int i = 0; i < 20; i++)
+		{
+			carro.Wayfolow = cruzamento.gameObject;
+			carro.transform.position = cruzamento.position;
+			Faz("wait 0.03");
+			ramos.Add(carro.Wayfolow.name);
+		}
+		Assert.Equal(new[] { "caminho1", "caminho3" }, ramos.OrderBy(r => r));
+
 		Faz("enter Bandido Helicoptero(Clone)");
 		Assert.True(bandido.surrender);
 		Host.Contact("OnTriggerStay", carro.gameObject, bandido.gameObject);
 		Assert.Equal(0, carro.vel);
+		Faz("wait 11");
+		Assert.Equal(0, bandido.mis.quantibandi);
 
 		Faz("touch Helicoptero(Clone) VitimaPerdida", "wait 0.2");
 		Assert.True(Mensagem(">_" + TextFiles.GoodEnd[3]));

@@ -33,13 +33,14 @@ public class Bandit : MonoBehaviour {
 				if(surrender)
 			{
 				count+= Time.deltaTime;
-				// After 30 seconds of surrender the bandit is frozen in a pose and the mission
-				// count drops; this repeats every later step.
+				// After 30 seconds of surrender the bandit is frozen in a pose, the mission
+				// count drops once and the bandit stops.
 				if(count > 30){
 					meshe.animation.CrossFade("help");
 						meshe.animation["help"].speed = 0;
 					pol.enabled = false;
 					mis.quantibandi--;
+					enabled = false;
 					return;
 					}
 			}

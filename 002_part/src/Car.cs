@@ -90,9 +90,9 @@ public class Car : MonoBehaviour {
 				}else
 				{
 					oldWayfolow = Wayfolow;
-					// Random.Range with ints excludes the max, so with Length-1 the last neighbour
-					// is never picked.
-					Wayfolow = oscriptvisinhos.visinhos[Random.Range(0,oscriptvisinhos.visinhos.Length-1)];
+					// Random.Range with ints excludes the max, so with Length any neighbour may be
+					// picked.
+					Wayfolow = oscriptvisinhos.visinhos[Random.Range(0,oscriptvisinhos.visinhos.Length)];
 				}
 			}
 			

@@ -39,7 +39,11 @@ public class FogoTriggerTUTORIAL : MonoBehaviour {
 		catch(System.Exception E)
 		{
 			Debug.LogWarning(E.Message);
-			Destroy(this.gameObject);
+			// Until the helicopter is found the fire stays, and the lookup runs again next frame.
+			if(helicoptero != null)
+			{
+				Destroy(this.gameObject);
+			}
 		}
 	}
 }

@@ -168,8 +168,8 @@ public class GenericHud
 
     /// <summary>
     /// Draws uppercased text one glyph texture per character, advancing 30 scaled pixels per
-    /// character. A space draws nothing but still advances, because the loop increment still raises
-    /// lines.
+    /// character. A space, or a character with no glyph texture, draws nothing but still advances,
+    /// because the loop increment still raises lines.
     /// </summary>
     public static void Label(string str, string sourcePath, float x, float y, float scale)
     {
@@ -194,6 +194,10 @@ public class GenericHud
             }
 
             Texture2D texture = GetLetter(str[i] + "", sourcePath);
+            if (texture == null)
+            {
+                continue;
+            }
             GUI.DrawTexture(new Rect(x + lines * 30 * scale, accumY, texture.width * scale, texture.height * scale), texture);
         }
     }
@@ -208,7 +212,7 @@ public class GenericHud
         {
             if(DEBUG)
             {
-                guiSkin = (GUISkin)Resources.Load("Reload/DebugGuiSkin.guiskin", typeof(GUISkin));
+                guiSkin = (GUISkin)Resources.Load("Reload/DebugGuiSkin", typeof(GUISkin));
             }
             else
             {
@@ -249,6 +253,10 @@ public class GenericHud
         if (align == GenericAlign.MIDDLE_CENTER)
         {
             newX -= (newWidth / 2);
+            newY -= (newHeight / 2);
+        }
+        else if (align == GenericAlign.MIDDLE_LEFT)
+        {
             newY -= (newHeight / 2);
         }
         else if (align == GenericAlign.TOP_CENTER)
@@ -302,6 +310,10 @@ public class GenericHud
         if (align == GenericAlign.MIDDLE_CENTER)
         {
             newX -= (newWidth / 2);
+            newY -= (newHeight / 2);
+        }
+        else if (align == GenericAlign.MIDDLE_LEFT)
+        {
             newY -= (newHeight / 2);
         }
         else if (align == GenericAlign.TOP_CENTER)

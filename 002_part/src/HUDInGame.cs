@@ -56,7 +56,7 @@ public class HUDInGame : MonoBehaviour
     void Start()
     {
         pressFly = false;
-        waterYPos = -2;
+        waterYPos = distanciaObjAction;
         grabYPos = -2;
         elapsedTweenTime = 0;
         

@@ -32,14 +32,14 @@ public class HUDResults : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-        // Texts are filled only for panels that are active in the scene, before
-        // DefineOQueVaiExibir turns them all off.
-        if (passed != null && passed.active)
+        // Texts are filled for both panels, active in the scene or not, before
+        // DefineOQueVaiExibir turns them all off and shows one.
+        if (passed != null)
         {
             ArrumaPassed();
         }
 
-        if (nonPassed != null && nonPassed.active)
+        if (nonPassed != null)
         {
             ArrumaNonPassed();
         }
@@ -83,8 +83,6 @@ public class HUDResults : MonoBehaviour {
         else if (level < maxLevel || (!silver && !gold))
         {
             passed.SetActiveRecursively(true);
-            // medalha is built only in ArrumaPassed. If "passed" started inactive, this line
-            // throws.
             medalha[0].gameObject.active = (RescueMainSave.resgatesatual >= 1) ? true: false;
             medalha[1].gameObject.active = silver;
             medalha[2].gameObject.active = gold;

@@ -132,8 +132,8 @@ public class HUDtutorial2 : GameScene
 		
 		// Integer division on purpose or not, any screen smaller than 320 high or 480 wide gives a
 		// ratio of 0, which collapses the hover touch zones below.
-		relacaox = Screen.height / 320;
-		relacaoy = Screen.width / 480;
+		relacaox = Screen.width / 480;
+		relacaoy = Screen.height / 320;
 		posX = Screen.width;
 		posY = Screen.height;
 		

@@ -430,6 +430,7 @@ public class Helifly : MonoBehaviour
 						if (!RescueMainSave.gancho)
 						{
                         pessoasabordo++;
+                        RescueMainSave.Lotado = pessoasabordo >= maxpessoas;
                         RescueMainSave.resgatesatual++;
                         RescueMainSave.resgatetotal++;
 						

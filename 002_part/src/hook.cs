@@ -97,6 +97,7 @@ public class hook : MonoBehaviour {
 		{
 			soltar();
 			Destroy(gvitima);
+			gvitima = null;
 			RescueMainSave.gancho = true;
 			RescueMainSave.Resgateunico = true;
 			flag.Ocupado = 1;

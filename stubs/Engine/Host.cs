@@ -114,7 +114,6 @@ namespace UnityEngine
                 Time.deltaTime = Time.fixedDeltaTime;
                 Broadcast("FixedUpdate");
                 foreach (Rigidbody body in Live<Rigidbody>()) body.Step(Time.fixedDeltaTime);
-                DestroyDue();
             }
             Time.deltaTime = dt;
             Broadcast("Update");
@@ -140,7 +139,7 @@ namespace UnityEngine
             if (nextScene != null) LoadScene(nextScene);
         }
 
-        /// <summary>Destroys what is due at the end of a frame, or of a fixed step.</summary>
+        /// <summary>Destroys what is due at the end of a frame.</summary>
         static void DestroyDue()
         {
             foreach (Object o in pendingDestroy.Where(o => o.destroyAt <= Time.time).ToList())
