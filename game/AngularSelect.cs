@@ -45,7 +45,7 @@ public class AngularSelect : MonoBehaviour {
 	private float oldangulo;
 	public GameObject[] rot;
 	public int index;
-	private float asd;
+	private float tempoGiro;
 
 	/// <summary>
 	/// Counts level-based free unlocks already announced: 1 none, 2 after level 3, 3 after level 5.
@@ -204,20 +204,20 @@ public class AngularSelect : MonoBehaviour {
 			}
 
 			first = false;
-			asd += Time.deltaTime;
+			tempoGiro += Time.deltaTime;
 			oldangulo = transform.eulerAngles.y;
 			
-			// The turn lasts about one second of asd; at the end the flag clears and first re-arms
-			// for the next press.
-			if(asd > 1){
-				asd = 0;
+			// The turn lasts about one second; at the end the flag clears and first re-arms for the
+			// next press.
+			if(tempoGiro > 1){
+				tempoGiro = 0;
 				next = false;
 				first = true;
 			}
 			
 			// LerpAngle from the current angle each frame eases in rather than moving linearly,
 			// and handles the 360 wrap.
-			float quant = Mathf.LerpAngle(oldangulo,angulo,asd);
+			float quant = Mathf.LerpAngle(oldangulo,angulo,tempoGiro);
 			transform.eulerAngles = new Vector3(0,quant,0);
 		}
 		
@@ -232,16 +232,16 @@ public class AngularSelect : MonoBehaviour {
 			}
 
 			first = false;
-			asd += Time.deltaTime;
+			tempoGiro += Time.deltaTime;
 			oldangulo = transform.eulerAngles.y;
 			
-			if(asd > 1){
-				asd = 0;
+			if(tempoGiro > 1){
+				tempoGiro = 0;
 				prev = false;
 				first = true;
 			}
 
-			float quant = Mathf.LerpAngle(oldangulo,angulo,asd);
+			float quant = Mathf.LerpAngle(oldangulo,angulo,tempoGiro);
 			transform.eulerAngles = new Vector3(0,quant,0);
 		}
 		
