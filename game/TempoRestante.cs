@@ -130,13 +130,13 @@ public class TempoRestante {
 		private void MensagensTempo(){
 			if(!tempo6 && Mathf.FloorToInt(segundosRestantes) == 360){
 				tempo6 = true;
-				GamePlay.Instance().SetMission(TextFiles.TimeRemaining16);
+				GamePlay.Instance().SetMission(TextFiles.TimeRemaining6);
 			} else if(!tempo3 && Mathf.FloorToInt(segundosRestantes) == 180){
 				tempo3 = true;
-				GamePlay.Instance().SetMission(TextFiles.TimeRemaining8);
+				GamePlay.Instance().SetMission(TextFiles.TimeRemaining3);
 			} else if(!tempo1 && Mathf.FloorToInt(segundosRestantes) == 60){
 				tempo1 = true;
-				GamePlay.Instance().SetMission(TextFiles.TimeRemaining2);
+				GamePlay.Instance().SetMission(TextFiles.TimeRemaining1);
 			}
 		}
 		

@@ -6,9 +6,9 @@ public class TextFiles
 	static public string[] BadEnd  = new string[]{ "Victims lost.", "Victims lost.", "Fire Fighter failed.", "Person lost." };
 	static public string[] GoodEnd = new string[]{ "People rescued!", "People rescued!", "FireFighter succeded!", "Person found!" };
 	
-	static public string TimeRemaining16		  = "TIME REMAINING : 6:00";
-	static public string TimeRemaining8		  	  = "TIME REMAINING : 3:00";
-	static public string TimeRemaining2     	  = "TIME REMAINING : 1:00";
+	static public string TimeRemaining6			  = "TIME REMAINING : 6:00";
+	static public string TimeRemaining3		  	  = "TIME REMAINING : 3:00";
+	static public string TimeRemaining1     	  = "TIME REMAINING : 1:00";
 	static public string peoplerescued     	  	  = "people rescued";
 	
 	static public string LevelStatus     	  	  = "LEVEL STATUS_";

@@ -49,11 +49,7 @@ public class TextFiles2
         "Person found!"
     };
     
-	/// <summary>
-	/// The 16, 8 and 2 in these names do not match the minutes shown (6:00, 3:00, 1:00); go by the
-	/// string, not the suffix.
-	/// </summary>
-	public static string TimeRemaining16
+	public static string TimeRemaining6
 	{
 		get
 		{
@@ -69,7 +65,7 @@ public class TextFiles2
 		}
 	}
 
-	public static string TimeRemaining8
+	public static string TimeRemaining3
 	{
 		get
 		{
@@ -85,7 +81,7 @@ public class TextFiles2
 		}
 	}
 
-	public static string TimeRemaining2
+	public static string TimeRemaining1
 	{
 		get
 		{

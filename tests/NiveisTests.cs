@@ -185,9 +185,9 @@ public class NiveisTests
 			Faz("wait 0.3");
 			Assert.EndsWith(caso[1], Texto("RESCUED"));
 		}
-		Assert.True(Mensagem(TextFiles.TimeRemaining16));
-		Assert.True(Mensagem(TextFiles.TimeRemaining8));
-		Assert.True(Mensagem(TextFiles.TimeRemaining2));
+		Assert.True(Mensagem(TextFiles.TimeRemaining6));
+		Assert.True(Mensagem(TextFiles.TimeRemaining3));
+		Assert.True(Mensagem(TextFiles.TimeRemaining1));
 
 		RescueMainSave.timeatual = 600;
 		Faz("wait 3");
