@@ -86,12 +86,12 @@ public class SoundManager : MonoBehaviour {
 			if(listaDeSons[i].name.ToUpper() == sfxName.ToUpper()){
 				// Each effect gets its own AudioSource so overlapping effects do not cut each
 				// other off.
-				AudioSource mySourceCompOld = this.gameObject.AddComponent(typeof(AudioSource)) as AudioSource;
-				mySourceCompOld.clip = listaDeSons[i];
-				mySourceCompOld.volume = RescueMainSave.volumefx/10;
-				mySourceCompOld.loop = false;
-				mySourceCompOld.Play();
-				listaDeAudio.Add(mySourceCompOld);
+				AudioSource mySourceComp = this.gameObject.AddComponent(typeof(AudioSource)) as AudioSource;
+				mySourceComp.clip = listaDeSons[i];
+				mySourceComp.volume = RescueMainSave.volumefx/10;
+				mySourceComp.loop = false;
+				mySourceComp.Play();
+				listaDeAudio.Add(mySourceComp);
 			}
 		}
 	}
