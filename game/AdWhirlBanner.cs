@@ -64,8 +64,7 @@ public class AdWhirlBanner
 		if(!platformIsAndroid)
 			return false;
 		
-		bool result = adWhirlBannerObject.Call<bool>("isVisible");
-		return result;
+		return adWhirlBannerObject.Call<bool>("isVisible");
 	}
 	
 	public void SetMaxSize(int maxWidth, int maxHeight, bool calcScreenDensity)

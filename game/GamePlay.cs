@@ -111,8 +111,7 @@ public class GamePlay : GameScene
             // Level id comes from the scene name after its first five characters, so "nivel7"
             // gives 7; any non-tutorial scene whose name does not follow that pattern makes
             // int.Parse throw here.
-            int level = int.Parse(Application.loadedLevelName.Substring("nivel".Length));
-            HUDResults.level = level;
+            HUDResults.level = int.Parse(Application.loadedLevelName.Substring("nivel".Length));
         }
 
         if (Application.loadedLevelName.ToUpper() != "TUTORIAL")

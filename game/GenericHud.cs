@@ -274,7 +274,6 @@ public class GenericHud
         }
         else if (align == GenericAlign.BOTTON_LEFT)
         {
-            newX = newX;
             newY -= (newHeight);
         }
         else if (align == GenericAlign.BOTTON_RIGHT)
@@ -331,7 +330,6 @@ public class GenericHud
         }
         else if (align == GenericAlign.BOTTON_LEFT)
         {
-            newX = newX;
             newY -= (newHeight);
         }
         else if (align == GenericAlign.BOTTON_RIGHT)

@@ -83,7 +83,7 @@ public class HUDResults : MonoBehaviour {
         else if (level < maxLevel || (!silver && !gold))
         {
             passed.SetActiveRecursively(true);
-            medalha[0].gameObject.active = (RescueMainSave.resgatesatual >= 1) ? true: false;
+            medalha[0].gameObject.active = RescueMainSave.resgatesatual >= 1;
             medalha[1].gameObject.active = silver;
             medalha[2].gameObject.active = gold;
             HookedViews.ShowRate(0, Screen.height - Screen.height * 35 / 100, true);

@@ -67,8 +67,8 @@ public class LogoFade : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator FadeOnGUIBackground(float timer, Fade fadeType) 
 	{
-		float start = ((!(fadeType == Fade.In)) ? 1f : 0);
-		float end = ((!(fadeType == Fade.In)) ? 0 : 1f);
+		float start = (fadeType == Fade.In) ? 0 : 1f;
+		float end = (fadeType == Fade.In) ? 1f : 0;
 		float i = 0;
 		float step = 1f/timer;
 		while (i < 1f)
@@ -76,7 +76,7 @@ public class LogoFade : MonoBehaviour
 			// Progress is scaled by frame time, so the fade lasts about timer seconds whatever the
 			// frame rate; timer must be nonzero.
 			i += step * Time.deltaTime;
-			background = Mathf.Lerp(start, end, i) * 1f;
+			background = Mathf.Lerp(start, end, i);
 			yield return null;
 		}
 	}
@@ -84,14 +84,14 @@ public class LogoFade : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator FadeOnGUIAlpha(float timer, Fade fadeType)
 	{
-		float start = ((!(fadeType == Fade.In)) ? 1f : 0);
-		float end = ((!(fadeType == Fade.In)) ? 0 : 1f);
+		float start = (fadeType == Fade.In) ? 0 : 1f;
+		float end = (fadeType == Fade.In) ? 1f : 0;
 		float i = 0;
 		float step = 1f/timer;
 		while (i < 1f)
 		{
 			i += step * Time.deltaTime;
-			alpha = Mathf.Lerp(start, end, i) * 1f;
+			alpha = Mathf.Lerp(start, end, i);
 			yield return null;
 		}
 	}

@@ -131,14 +131,10 @@ public class optionsez : MonoBehaviour {
 	
 	void Start () {
 		// The stored volumes are truncated to whole LED counts, e.g. 5.7 lights 5 LEDs.
-		float fValue = (float)RescueMainSave.volumemus;
-		int iValue = (int) fValue;
-		ajustaVolMus(iValue);	
+		ajustaVolMus((int)RescueMainSave.volumemus);	
 		
-		float fValue2 = (float)RescueMainSave.volumefx;
-		int iValue2 = (int) fValue2;
 		// No test sound when the screen first opens.
-		ajustaVolSFX(iValue2, false);
+		ajustaVolSFX((int)RescueMainSave.volumefx, false);
 	}
 	
 	void Update () {
