@@ -33,11 +33,11 @@ float posY;
 		GUI.skin = GUIMENU;
 		// Below 960 pixels wide the small textures are used, from 960 up the large ones; exactly
 		// one branch always runs.
-		if (posX < 960){
+		if (posX < RescueConstantes.IPOD){
 		logo = logoIpod;
 			loading = loadingIpod;
 						}
-		if (posX >= 960){
+		if (posX >= RescueConstantes.IPOD){
 			logo = logo4g;
 			loading = loading4g;
 		}

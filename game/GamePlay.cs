@@ -100,7 +100,7 @@ public class GamePlay : GameScene
         
         // The game runs at triple speed during flight; SetHUDInGame sets the same value again, and
         // SetHUDMapaMenu sets 0 to pause while the map is open.
-        Time.timeScale = 3;
+        Time.timeScale = RescueConstantes.currtimescale;
         HUDResults.Reset();
 
         //armazena id do nivel atua
@@ -305,7 +305,7 @@ public class GamePlay : GameScene
 
     public void SetHUDInGame()
     {
-        Time.timeScale = 3;
+        Time.timeScale = RescueConstantes.currtimescale;
         Instance().cameraVistaSuperior.gameObject.active = false;
         Instance().cameraHelicoptero.gameObject.active = true;
         hudInGame.gameObject.SetActiveRecursively(true);

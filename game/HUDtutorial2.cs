@@ -808,7 +808,7 @@ public class HUDtutorial2 : GameScene
 		
 		
 		// Game time runs at 3x during the tutorial. This is set only while the map is closed.
-		Time.timeScale = 3f;
+		Time.timeScale = RescueConstantes.currtimescale;
 		
 		if(newlog)
 		{

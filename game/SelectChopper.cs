@@ -78,7 +78,7 @@ public class selectChopper : MonoBehaviour
 		granada = false;
 		
 	// Runs the menu at triple speed; later scenes must set their own timeScale or inherit this.
-	UnityEngine.Time.timeScale = 3;
+	UnityEngine.Time.timeScale = RescueConstantes.currtimescale;
 	RescueMainSave.timeatual = 0;
  			
  		locked = false;
