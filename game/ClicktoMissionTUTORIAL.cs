@@ -8,7 +8,7 @@ public class ClicktoMissionTUTORIAL : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	// Overrides any Inspector value; a scene without an object named objetivo leaves this null.
-	Objetivo = GameObject.Find("objetivo") as GameObject;
+	Objetivo = GameObject.Find("objetivo");
 	}
 	
 	// Update is called once per frame

@@ -259,8 +259,7 @@ public class GamePlay : GameScene
     }
     void ShowMessage(string message)
     {
-        HUDInGame controller = (HUDInGame)hudInGame.gameObject.GetComponent(typeof(HUDInGame));
-        controller.AddMessage(message);
+        hudInGame.AddMessage(message);
         AddMessageToLog(message);
     }
 

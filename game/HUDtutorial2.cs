@@ -139,8 +139,7 @@ public class HUDtutorial2 : GameScene
 		
 		// Throws at Start if no object is named "moveto", because .transform is read without a
 		// check.
-		GameObject posdemterro = GameObject.Find("moveto");
-		moveto = posdemterro.transform;
+		moveto = GameObject.Find("moveto").transform;
 		
 		Alavanca = AlavancaIpod;
 		AlavancaPrec = AlavancaPrecIpod;

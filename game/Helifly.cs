@@ -70,8 +70,7 @@ public class Helifly : MonoBehaviour
     {
         // Requires a scene object named "moveto"; its transform becomes the steering target and
         // starts at the helicopter's position.
-        GameObject gobj = GameObject.Find("moveto");
-        novaposicao = gobj.transform;
+        novaposicao = GameObject.Find("moveto").transform;
         novaposicao.position = this.transform.position;
 
         cameraa = Camera.mainCamera;
