@@ -36,7 +36,7 @@ public class botaoMenuGeral : GameScene {
 		this.loading = false;
 		// The loading image comes from Resources, not the inspector, so that path must exist or
 		// the draw under loading fails.
-		this.imgLoading = ((Texture2D)Resources.Load("Reload/generic/loading"));
+		this.imgLoading = (Texture2D)Resources.Load("Reload/generic/loading");
 	}
 	
 	void OnGUI () {
@@ -74,8 +74,7 @@ public class botaoMenuGeral : GameScene {
 		}
                             
         temp = creditsPrec ? creditsApertado : credits;
-		// Screen.height/1 is integer division by one, so it equals Screen.height.
-		if (!loading && GenericHud.Button(GenericHud.DrawTexture(Screen.width - espaco, Screen.height/1 - 60f*GenericHud.scale, 327, 55, temp, true, GenericAlign.MIDDLE_RIGHT), "CREDITOS")) {			
+		if (!loading && GenericHud.Button(GenericHud.DrawTexture(Screen.width - espaco, Screen.height - 60f*GenericHud.scale, 327, 55, temp, true, GenericAlign.MIDDLE_RIGHT), "CREDITOS")) {			
 			creditsPrec = true;
 			loading = true;		
 		}
