@@ -27,10 +27,10 @@ public class UnlockTapjoy : MonoBehaviour
 	public void Update()
 	{
 		// A spend is only requested when a fetched balance is positive; cash is credited only
-		// after the spend response arrives.
+		// after the spend response (id 8) arrives.
 		if(userBalance > 0){		
 			if(requestedSpentPoints){				
-				if(manager.DidResponseReceived(TapjoyManager.kRequestSpendPoints)){
+				if(manager.DidResponseReceived(8)){
 					requestedSpentPoints = false;
 					elapsedTime = 0;
 					// userBalance is cleared straight after crediting so the same points are not
@@ -39,7 +39,7 @@ public class UnlockTapjoy : MonoBehaviour
 					userBalance = 0;
 					PlayerPrefs.SetInt("CASH", selectChopper.cash);					
 				}
-				else if(manager.DidRequestFailed(TapjoyManager.kRequestSpendPoints)){
+				else if(manager.DidRequestFailed(8)){
 					Debug.Log("An error ocurred in the network connection.\nPlease try again later");
 					// On failure the flag is cleared, so the next frame requests the spend again.
 					requestedSpentPoints = false;
@@ -52,12 +52,12 @@ public class UnlockTapjoy : MonoBehaviour
 		}
 		
 		if(requestedGetPoints){
-			// The get-points reply fills userBalance.
-			if(manager.DidResponseReceived(TapjoyManager.kRequestGetPoints)){
+			// Response id 4 is the get-points reply that fills userBalance.
+			if(manager.DidResponseReceived(4)){
 				userBalance = manager.GetTotalTapPoints();
 				requestedGetPoints = false;
 			}
-			else if(manager.DidRequestFailed(TapjoyManager.kRequestGetPoints)){
+			else if(manager.DidRequestFailed(4)){
 			}
 		}
 		
@@ -68,7 +68,7 @@ public class UnlockTapjoy : MonoBehaviour
 			requestedGetPoints = manager.RequestGetTapPoints();
 			elapsedTime = 0;
 			
-			if(manager.DidRequestFailed(TapjoyManager.kRequestFeaturedApp)){
+			if(manager.DidRequestFailed(1)){
 				manager.RequestGetFeaturedApp();
 			}
 		}
